@@ -1,0 +1,164 @@
+namespace SecondLife
+{
+    public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
+    {
+        /// <summary>
+        /// Shared counter: state entry uses it for link numbers, the touch handler for repetitions,
+        /// so each sets its own start value before looping.
+        /// </summary>
+        private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger Loop = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
+        /// <summary>
+        /// Link numbers of the named parts, filled in by state entry and used by every position
+        /// change.
+        /// </summary>
+        private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger combustione = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
+        private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger carbon = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
+        private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger oxygen1 = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
+        private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger oxygen4 = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
+
+        public XEngineScript(System.Threading.WaitHandle coopSleepHandle)
+        : base(coopSleepHandle)
+        {
+        }
+
+        /// <summary>
+        /// Moves the parts into the reacting arrangement: carbon at x = 0 and the oxygens at x =
+        /// 2.1 and -2.1, all at z = -1.6. Every call sets the same values.
+        /// </summary>
+        private void muovi()
+        {
+            // Gives the engine a point to stop the script; the loops repeat this on each pass so a
+            // long run can still be stopped.
+            base.opensim_reserved_CheckForCoopTermination();
+            int combustioneLink = (int)combustione;
+            object[] parameters = new object[4];
+            // 6 is the position rule and 8 the rotation rule, each followed by its value.
+            parameters[0] = (object)6;
+            parameters[1] = (object)base.llGetPos();
+            parameters[2] = (object)8;
+            // The first component is pi / 2, about 1.5708, with the other three left at zero.
+            parameters[3] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
+            base.llSetLinkPrimitiveParamsFast(combustioneLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            // Short pause after the flame is placed and before the atoms move.
+            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.02));
+            int carbonLink = (int)carbon;
+            parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = (object)8;
+            // The part is given the rotation of the prim running this script.
+            parameters[3] = (object)base.llGetLocalRot();
+            base.llSetLinkPrimitiveParamsFast(carbonLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            int oxygen1Link = (int)oxygen1;
+            parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = (object)8;
+            parameters[3] = (object)base.llGetLocalRot();
+            base.llSetLinkPrimitiveParamsFast(oxygen1Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            int oxygen4Link = (int)oxygen4;
+            parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1)), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = (object)8;
+            parameters[3] = (object)base.llGetLocalRot();
+            base.llSetLinkPrimitiveParamsFast(oxygen4Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
+        }
+
+        /// <summary>
+        /// Finds the links by name, then sets the starting arrangement: carbon at x = 0 and both
+        /// oxygens on the positive side, at x = 7 and x = 5.
+        /// </summary>
+        public void default_event_state_entry()
+        {
+            base.opensim_reserved_CheckForCoopTermination();
+            Loop = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1);
+            // Link numbers run from 1 to the prim count. A name found on no link leaves its field
+            // at its previous value, 0 on first start; if two links share a name, the higher link
+            // number wins.
+            while (Loop <= base.llGetNumberOfPrims())
+            {
+                base.opensim_reserved_CheckForCoopTermination();
+                {
+                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("combustione")));
+                    if (!notMatching)
+                    {
+                        combustione = Loop;
+                    }
+                }
+                {
+                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("carbon")));
+                    if (!notMatching)
+                    {
+                        carbon = Loop;
+                    }
+                }
+                {
+                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("oxygen1")));
+                    if (!notMatching)
+                    {
+                        oxygen1 = Loop;
+                    }
+                }
+                {
+                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("oxygen4")));
+                    if (!notMatching)
+                    {
+                        oxygen4 = Loop;
+                    }
+                }
+                Loop++;
+            }
+            int combustioneLink = (int)combustione;
+            object[] parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)base.llGetPos();
+            parameters[2] = (object)8;
+            parameters[3] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
+            base.llSetLinkPrimitiveParamsFast(combustioneLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            int carbonLink = (int)carbon;
+            parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = (object)8;
+            parameters[3] = (object)base.llGetLocalRot();
+            base.llSetLinkPrimitiveParamsFast(carbonLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            int oxygen1Link = (int)oxygen1;
+            parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(7), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = (object)8;
+            parameters[3] = (object)base.llGetLocalRot();
+            base.llSetLinkPrimitiveParamsFast(oxygen1Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            int oxygen4Link = (int)oxygen4;
+            parameters = new object[4];
+            parameters[0] = (object)6;
+            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(5), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = (object)8;
+            parameters[3] = (object)base.llGetLocalRot();
+            base.llSetLinkPrimitiveParamsFast(oxygen4Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
+        }
+
+        /// <summary>
+        /// Calls the move 15 times, with counts 0 to 14. Each call sleeps 0.03 s, so the moves take
+        /// about 0.45 s plus call time. After that it waits 5 s and resets.
+        /// </summary>
+        public void default_event_touch_start(OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger mannaggia)
+        {
+            base.opensim_reserved_CheckForCoopTermination();
+            Loop = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
+            while (Loop < new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(15))
+            {
+                base.opensim_reserved_CheckForCoopTermination();
+                muovi();
+                Loop++;
+            }
+            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(5d));
+            // Resetting clears every field and reruns state entry, which finds the links again and
+            // puts the oxygens back at x = 7 and x = 5, ending the demonstration.
+            base.llResetScript();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace SecondLife { 
+public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase { 
+public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle) {} 
+
+public void default_event_state_entry() { 
+// Lets the engine end the script cooperatively before the animation starts.
+opensim_reserved_CheckForCoopTermination();
+// Face is 0 | -1, which is -1 (ALL_SIDES) after the unchecked cast. Mode 19 is ANIM_ON|LOOP|SMOOTH
+// (1+2+16), scrolling length 1 at rate 0.2.
+llSetTextureAnim((int)((global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)(19) | (global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)(0)) , (int)((global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)(0) | (global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)(unchecked((int)( 0xFFFFFFFF)))) , (int)(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)) , (int)(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)) , (double)(double)(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)) , (double)(double)(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)) , (double)(double)(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.2)));
+} 
+
+} 
+} 

@@ -8,6 +8,13 @@ namespace SecondLife
 
     public partial class XEngineScript : XEngineScriptBase
     {
+        public LSL_Types.LSLString Destination;
+        public LSL_Types.Vector3 LandingPoint;
+        public LSL_Types.Vector3 LookAt;
+        public LSL_Types.LSLString fltText;
+        public LSL_Types.LSLString oldavatar;
+        public LSL_Types.LSLString avatar;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             this.Destination = new LSL_Types.LSLString("Sandbox");

@@ -2,6 +2,9 @@ namespace SecondLife
 {
 	public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
 	{
+		OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3 targetPos;
+		OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString fltText;
+
 		public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
 		{
 			// Destination in region coordinates.

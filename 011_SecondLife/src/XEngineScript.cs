@@ -10,6 +10,13 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        public String Destination;
+        public Vector3 LandingPoint;
+        public Vector3 LookAt;
+        public String fltText;
+        public String oldavatar;
+        public String avatar;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             this.Destination = new String("Chimica");

@@ -2,6 +2,8 @@ namespace SecondLife
 {
     public partial class XEngineScript : global::OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat te;
+
         public XEngineScript( System.Threading.WaitHandle coopSleepHandle )
             : base(coopSleepHandle)
         {

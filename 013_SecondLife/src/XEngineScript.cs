@@ -6,6 +6,13 @@ namespace SecondLife
 {
 	public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
 	{
+		public LSLString Destination;
+		public Vector3 LandingPoint;
+		public Vector3 LookAt;
+		public LSLString fltText;
+		public LSLString oldavatar;
+		public LSLString avatar;
+
 		public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
 		{
 			Destination = new LSLString("Training");

@@ -6,6 +6,9 @@ namespace SecondLife
 {
     public partial class XEngineScript : XEngineScriptBase
     {
+        LSL_Types.LSLInteger ChatChan;
+        LSL_Types.Vector3 OrigPos;
+
         public XEngineScript(WaitHandle coopSleepHandle)
             :
                 base(coopSleepHandle)

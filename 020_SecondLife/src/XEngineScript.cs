@@ -5,6 +5,9 @@ namespace SecondLife
 {
     public partial class XEngineScript : XEngineScriptBase
     {
+        LSL_Types.Vector3 targetPos;
+        LSL_Types.LSLString fltText;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle)
             : base(coopSleepHandle)
         {

@@ -10,6 +10,8 @@ using OpenSim.Region.ScriptEngine.XEngine.ScriptBase;
         /// te holds the timer period in seconds, set here so state_entry can read it when the
         /// script starts.
         /// </summary>
+        LSLFloat te;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle) => this.te = new LSLFloat(20.0d);
 
         public void default_event_state_entry() 

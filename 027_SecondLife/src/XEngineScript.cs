@@ -10,6 +10,16 @@ namespace SecondLife
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
 #pragma warning disable 0219, 0414
+        LSL_Types.Vector3 POSITION;
+        LSL_Types.LSLString HOVERTEXT;
+        LSL_Types.LSLString SIT_TEXT;
+        LSL_Types.LSLString HOVER_RGB;
+        LSL_Types.LSLInteger LISTEN;
+        LSL_Types.LSLInteger CHANNEL;
+        LSL_Types.list rgb;
+        LSL_Types.LSLString animation;
+        LSL_Types.LSLInteger listener;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             POSITION = new LSL_Types.Vector3((double)new LSL_Types.LSLFloat(0.0), (double)new LSL_Types.LSLFloat(0.0), (double)new LSL_Types.LSLFloat(0.3));

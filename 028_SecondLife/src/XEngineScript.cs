@@ -8,6 +8,8 @@ namespace SecondLife
 {
     public partial class XEngineScript : XEngineScriptBase
     {
+        LSL_Types.LSLFloat te;
+
         public XEngineScript(WaitHandle coopSleepHandle) : base(coopSleepHandle) { te = new LSL_Types.LSLFloat(20.0); }
 
         public void default_event_state_entry()

@@ -22,6 +22,9 @@ namespace SecondLife
 {
     public partial class XEngineScript : XEngineScriptBase
     {
+        LSLInteger doorSteps;
+        LSLInteger reversed;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle) 
         {
 				doorSteps = new LSLInteger(4);

@@ -1,6 +1,6 @@
 using System.Threading;
 using OpenSim.Region.ScriptEngine.XEngine.ScriptBase;
-using OpenSim.Region.ScriptEngine.Shared.LSL_Types;
+using static OpenSim.Region.ScriptEngine.Shared.LSL_Types;
 
 namespace SecondLife
 {

@@ -5,6 +5,8 @@ namespace SecondLife
 {
     public partial class XEngineScript : XEngineScriptBase
     {
+        LSL_Types.LSLFloat te;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle) { te = new LSL_Types.LSLFloat(20d); }
 
         public void default_event_state_entry()

@@ -1,11 +1,14 @@
 using OpenSim.Region.ScriptEngine.Shared;
 using OpenSim.Region.ScriptEngine.Shared.Api.Runtime;
-using OpenSim.Region.ScriptEngine.Shared.LSL_Types;
+using static OpenSim.Region.ScriptEngine.Shared.LSL_Types;
 using OpenSim.Region.ScriptEngine.Shared.ScriptBase;
 using OpenSim.Region.ScriptEngine.XEngine.ScriptBase;
 
 namespace SecondLife {
   public partial class XEngineScript:XEngineScriptBase {
+    LSLInteger doorSteps;
+    LSLInteger reversed;
+
     public XEngineScript(System.Threading.WaitHandle
     coopSleepHandle):base(coopSleepHandle) {
       doorSteps=new LSLInteger(4);

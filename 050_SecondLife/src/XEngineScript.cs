@@ -7,6 +7,11 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat rad;
+        OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat radinc;
+        OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat time_inc;
+        OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat rotspeed;
+
         public XEngineScript(WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             this.rad = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.0);

@@ -12,6 +12,12 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        LSL_Float delay;
+        LSL_Float direction;
+        LSL_Float volume;
+        LSL_String open_sound;
+        LSL_String close_sound;
+
         public XEngineScript(WaitHandle coopSleepHandle) : base (coopSleepHandle)
         {
             delay = new LSL_Float((double)3);

@@ -4,7 +4,7 @@ namespace SecondLife {
     using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
     using OpenSim.Region.ScriptEngine.Shared.Api;
-    using OpenSim.Region.ScriptEngine.Shared.LSL_Types;
+    using static OpenSim.Region.ScriptEngine.Shared.LSL_Types;
     using LSL_Float = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat;
     using LSL_Integer = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger;
     using LSL_Key = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString;
@@ -15,6 +15,8 @@ namespace SecondLife {
     using OpenSim.Region.ScriptEngine.XEngine.ScriptBase;
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase {
         
+        OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion objectrotation;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : 
                 base(coopSleepHandle) {
             // Quaternion components are x=0, y=90, z=90, s=1, set once here and reused by every

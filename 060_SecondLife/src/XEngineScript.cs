@@ -4,6 +4,11 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        LSLFloat rad;
+        LSLFloat radinc;
+        LSLFloat time_inc;
+        LSLFloat rotspeed;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             rad = new LSLFloat(0);

@@ -8,6 +8,10 @@ namespace SecondLife
 public partial class XEngineScript :
     OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
 {
+    LSLFloat Timeout;
+    LSLString Owner;
+    LSLInteger LinkScope_i;
+
     public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base (coopSleepHandle)
     {
             Timeout = (LSLFloat)3600.0;

@@ -25,7 +25,7 @@ void rotateDoor(LSL_Integer Open) {
     // Flipping the flag swaps which turn is used, so a reversed door swings the other way.
     if (reversed) Open = !Open;
     if (Open) targetRot = llEuler2Rot(new LSL_Vector(0,30,0) * DEG_TO_RAD);
-    else targetRot = llEuler2Rot(new LSL_Vector(0,0,30) * DEG_TO_RAD);
+    else targetRot = llEuler2Rot(new LSL_Vector(0,-30,0) * DEG_TO_RAD);
     for (counter = 0; counter < doorSteps; counter++) {
         opensim_reserved_CheckForCoopTermination();
         // Each pass adds another 30-degree turn, so with doorSteps at 4 the door turns 120 degrees

@@ -6,6 +6,8 @@ namespace SecondLife
 {
     public class XEngineScript: OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+    XMRTypes.LSLFloat te;
+
     public XEngineScript (WaitHandle coopSleepHandle) : base (coopSleepHandle)
     {
         te = (XMRTypes.LSLFloat)20d;

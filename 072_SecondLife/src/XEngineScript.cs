@@ -2,6 +2,8 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat te;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             // Timer interval in seconds, read at state entry.

@@ -2,6 +2,13 @@ namespace SecondLife
 {
     public partial class XEngineScript : global::OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat INTERVAL;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger DIRECT;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger MAX;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger MIN;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger STEP;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger cnt;
+
         public XEngineScript(global::System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             this.INTERVAL = new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.5);

@@ -4,6 +4,8 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        LSL_Types.Quaternion objectrotation;
+
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             objectrotation = new LSL_Types.Quaternion(45, 0, 90, 1);

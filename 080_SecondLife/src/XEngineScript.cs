@@ -18,6 +18,9 @@ using LSL_Vector = OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3;
 namespace SecondLife {
 public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
 {
+	LSL_Vector targetPos;
+	LSL_String fltText;
+
 	public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
 	{
 		targetPos = new LSL_Vector((double)new LSL_Integer(int.Parse("76")), (double)new LSL_Integer(int.Parse("214")), (double)new LSL_Integer(int.Parse("22")));

@@ -9,6 +9,8 @@ namespace SecondLife
 {
     public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase
     {
+        LSL_Types.LSLFloat te;
+
         public XEngineScript(WaitHandle coopSleepHandle)
             : base(coopSleepHandle)
         {

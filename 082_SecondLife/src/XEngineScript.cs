@@ -4,6 +4,11 @@ namespace SecondLife {
     using OpenSim.Region.ScriptEngine.Shared.Api.Runtime;
 
     public partial class XEngineScript:OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase {
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat rad;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat radinc;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat time_inc;
+        global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat rotspeed;
+
         public XEngineScript (global::System.Threading.WaitHandle coopSleepHandle)
             : base(coopSleepHandle) {
             rad = new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat (0);

@@ -11,6 +11,8 @@ namespace SecondLife
     public partial class XEngineScript : XEngineScriptBase
     {
         // Constructor
+        LSLFloat te;
+
         public XEngineScript(WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             // Timer interval in seconds, read once by state_entry.

@@ -13,6 +13,19 @@ namespace SecondLife
 {
 public partial class XEngineScript : XEngineScriptBase
 {
+LSL_String TITLE;
+LSL_String ANIMATION;
+LSL_Vector offset;
+LSL_Integer use_voice;
+LSL_String gNotecard;
+LSL_Integer gLine;
+LSL_Integer listenHandle;
+LSL_Integer masterswitch;
+LSL_Integer visible;
+LSL_Float base_alpha;
+LSL_String avatar;
+LSL_Key dataserver_key;
+
 public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             TITLE = new LSL_String("Pose");
@@ -112,7 +125,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             
             opensim_reserved_CheckForCoopTermination();
             if ((bool)((new LSL_Integer(num == new LSL_Integer(99))))) {
-                if ((bool)((new LSL_Integer(str == new LSL_String("show"))))) {
+                if ((bool)((new LSL_Integer(str == new LSL_String("hide"))))) {
                     masterswitch = ScriptBaseClass.FALSE;
                     hide();
                 } else {

@@ -199,7 +199,8 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public void llStartAnimation(LSL_String anim)
         {
             Act("llStartAnimation", anim);
-            Host.Animations(Host.PermissionsKey).Add(anim);
+            List<string> playing = Host.Animations(Host.PermissionsKey);
+            if (!playing.Contains(anim)) playing.Add(anim);
         }
         public void llStopAnimation(LSL_String anim)
         {

@@ -12,11 +12,18 @@ static class Region
     static string FindRoot(string dir) =>
         File.Exists(Path.Combine(dir, "SecondLife.slnx")) ? dir : FindRoot(Path.GetDirectoryName(dir.TrimEnd('/')));
 
-    /// <summary>Loads script NNN, applies the object lines and starts it.</summary>
-    public static ScriptHost Start(string script, params string[] objectLines)
+    /// <summary>Loads script NNN and applies the object lines.</summary>
+    public static ScriptHost Load(string script, params string[] objectLines)
     {
         ScriptHost host = ScriptHost.Load(Path.Combine(Root, script + "_SecondLife"));
         foreach (string line in objectLines) host.Line(line);
+        return host;
+    }
+
+    /// <summary>Loads script NNN, applies the object lines and starts it.</summary>
+    public static ScriptHost Start(string script, params string[] objectLines)
+    {
+        ScriptHost host = Load(script, objectLines);
         host.Start();
         return host;
     }

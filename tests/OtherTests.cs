@@ -70,12 +70,12 @@ public class OtherTests
     [Fact]
     public void Night_sounds_play_by_night_and_stay_silent_by_day()
     {
-        var night = RunFor(1500, Region.Load("036", "item sound Owl", "sun <0,0,-1>"));
+        var night = RunFor(2500, Region.Load("036", "item sound Owl", "sun <0,0,-1>"));
         Assert.Equal(new[] { "state noisy", "event state_entry()", "llPlaySound(\"Owl\", 1.000000)", "state silent" }, night.Skip(1).Take(4));
-        var day = RunFor(1500, Region.Load("036", "item sound Owl", "sun <0,0,1>"));
+        var day = RunFor(2500, Region.Load("036", "item sound Owl", "sun <0,0,1>"));
         Assert.DoesNotContain(day, l => l.StartsWith("llPlaySound("));
         Assert.Equal("state silent", day[3]);
-        var empty = RunFor(1500, Region.Load("036", "sun <0,0,-1>"));
+        var empty = RunFor(2500, Region.Load("036", "sun <0,0,-1>"));
         Assert.Equal(new[] { "state noisy", "event state_entry()", "state default", "event state_entry()" }, empty.Skip(1).Take(4));
     }
 

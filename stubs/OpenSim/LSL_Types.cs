@@ -49,29 +49,13 @@ namespace OpenSim.Region.ScriptEngine.Shared
             public static implicit operator int(LSLInteger i) => i.value;
             public static implicit operator double(LSLInteger i) => i.value;
             public static explicit operator bool(LSLInteger i) => i.value != 0;
-            public static explicit operator LSLString(LSLInteger i) => new LSLString(i.ToString());
             public static bool operator true(LSLInteger i) => i.value != 0;
             public static bool operator false(LSLInteger i) => i.value == 0;
 
             public static LSLInteger operator !(LSLInteger i) => i.value == 0 ? 1 : 0;
             public static LSLInteger operator ~(LSLInteger i) => ~i.value;
-            public static LSLInteger operator -(LSLInteger i) => -i.value;
-            public static LSLInteger operator ++(LSLInteger i) => i.value + 1;
-            public static LSLInteger operator --(LSLInteger i) => i.value - 1;
-            public static LSLInteger operator +(LSLInteger a, LSLInteger b) => a.value + b.value;
-            public static LSLInteger operator -(LSLInteger a, LSLInteger b) => a.value - b.value;
-            public static LSLInteger operator *(LSLInteger a, LSLInteger b) => a.value * b.value;
-            public static LSLInteger operator /(LSLInteger a, LSLInteger b) => a.value / b.value;
-            public static LSLInteger operator %(LSLInteger a, LSLInteger b) => a.value % b.value;
             public static LSLInteger operator &(LSLInteger a, LSLInteger b) => a.value & b.value;
             public static LSLInteger operator |(LSLInteger a, LSLInteger b) => a.value | b.value;
-            public static LSLInteger operator ^(LSLInteger a, LSLInteger b) => a.value ^ b.value;
-            public static bool operator ==(LSLInteger a, LSLInteger b) => a.value == b.value;
-            public static bool operator !=(LSLInteger a, LSLInteger b) => a.value != b.value;
-            public static bool operator <(LSLInteger a, LSLInteger b) => a.value < b.value;
-            public static bool operator >(LSLInteger a, LSLInteger b) => a.value > b.value;
-            public static bool operator <=(LSLInteger a, LSLInteger b) => a.value <= b.value;
-            public static bool operator >=(LSLInteger a, LSLInteger b) => a.value >= b.value;
 
             public override string ToString() => value.ToString(Inv);
         }
@@ -87,17 +71,6 @@ namespace OpenSim.Region.ScriptEngine.Shared
             public static implicit operator double(LSLFloat f) => f.value;
             public static explicit operator LSLString(LSLFloat f) => new LSLString(f.ToString());
 
-            public static LSLFloat operator -(LSLFloat f) => -f.value;
-            public static LSLFloat operator +(LSLFloat a, LSLFloat b) => a.value + b.value;
-            public static LSLFloat operator -(LSLFloat a, LSLFloat b) => a.value - b.value;
-            public static LSLFloat operator *(LSLFloat a, LSLFloat b) => a.value * b.value;
-            public static LSLFloat operator /(LSLFloat a, LSLFloat b) => a.value / b.value;
-            public static bool operator ==(LSLFloat a, LSLFloat b) => a.value == b.value;
-            public static bool operator !=(LSLFloat a, LSLFloat b) => a.value != b.value;
-            public static bool operator <(LSLFloat a, LSLFloat b) => a.value < b.value;
-            public static bool operator >(LSLFloat a, LSLFloat b) => a.value > b.value;
-            public static bool operator <=(LSLFloat a, LSLFloat b) => a.value <= b.value;
-            public static bool operator >=(LSLFloat a, LSLFloat b) => a.value >= b.value;
 
             public override string ToString() => value.ToString("0.000000", Inv);
         }

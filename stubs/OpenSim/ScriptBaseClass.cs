@@ -31,7 +31,6 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public static readonly LSL_Integer ANIM_ON = 1;
         public static readonly LSL_Integer LOOP = 2;
         public static readonly LSL_Integer SMOOTH = 16;
-        public static readonly LSL_Integer STATUS_PHANTOM = 16;
         public static readonly LSL_Integer PERMISSION_TRIGGER_ANIMATION = 16;
         public static readonly LSL_Integer CHANGED_INVENTORY = 1;
         public static readonly LSL_Integer CHANGED_LINK = 32;
@@ -42,13 +41,7 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public static readonly LSL_Integer INVENTORY_OBJECT = 6;
         public static readonly LSL_Integer INVENTORY_ANIMATION = 20;
 
-        public static readonly LSL_Integer PRIM_POSITION = 6;
-        public static readonly LSL_Integer PRIM_SIZE = 7;
-        public static readonly LSL_Integer PRIM_ROTATION = 8;
-        public static readonly LSL_Integer PRIM_TYPE = 9;
-        public static readonly LSL_Integer PRIM_COLOR = 18;
         public static readonly LSL_Integer PRIM_POINT_LIGHT = 23;
-        public static readonly LSL_Integer PRIM_GLOW = 25;
 
         public static readonly LSL_Integer PSYS_PART_FLAGS = 0;
         public static readonly LSL_Integer PSYS_PART_START_COLOR = 1;

@@ -196,8 +196,8 @@ namespace OpenSim.Region.ScriptEngine.XEngine
                 else if (code == 9)
                 {
                     int type = (int)Number(rules[i + 1]);
-                    // Torus, tube and ring take 11 parameters, sphere 5, sculpt 2, the others 6.
-                    int count = type >= 4 && type <= 6 ? 11 : type == 3 ? 5 : type == 7 ? 2 : 6;
+                    // A torus takes 11 shape parameters, a box or cylinder 6.
+                    int count = type == 4 ? 11 : 6;
                     Shape = rules.Skip(i + 1).Take(count + 1).ToArray();
                     i += count + 2;
                     continue;

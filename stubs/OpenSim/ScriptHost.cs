@@ -244,7 +244,12 @@ namespace OpenSim.Region.ScriptEngine.XEngine
                     Print("state " + change.State);
                     m_queue.Clear();
                     Listens.Clear();
-                    if (Invoke(new QueuedEvent { Name = "state_exit", Args = new object[0] }) is Stopped) break;
+                    // A stop in state_exit ends the script; anything else it ends with is ignored.
+                    if (Invoke(new QueuedEvent { Name = "state_exit", Args = new object[0] }) is Stopped stop)
+                    {
+                        control = stop;
+                        break;
+                    }
                     State = change.State;
                 }
                 else if (control is Reset)

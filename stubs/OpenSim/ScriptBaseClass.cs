@@ -230,8 +230,12 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public LSL_String llGetNotecardLine(LSL_String name, LSL_Integer line)
         {
             string query = Host.NewKey();
-            if (Host.Notecards.TryGetValue(name, out List<string> lines))
+            // A notecard (type 7) that the object holds answers, one with no lines included.
+            if (Host.Items(7).Any(i => i.Name == name))
+            {
+                List<string> lines = Host.Notecards.TryGetValue(name, out List<string> l) ? l : new List<string>();
                 Host.Post("dataserver", null, (LSL_String)query, (LSL_String)(line >= 0 && line < lines.Count ? lines[line] : "\n\n\n"));
+            }
             return query;
         }
 

@@ -12,7 +12,9 @@ public class SittingTests
         Assert.Equal(new[] { "event changed(32)", "llRequestPermissions(\"k1\", 16)" }, host.Run("sit k1"));
         Assert.Equal(new[] { "event run_time_permissions(16)", "llStopAnimation(\"sit\")", "llStartAnimation(\"Dance\")" }, host.Run("grant 16"));
         Assert.Equal(new[] { "event changed(32)", "llStopAnimation(\"Dance\")" }, host.Run("stand"));
-        Assert.Equal(new[] { "event changed(32)" }, Region.Start("025", "sittarget <0,0,0.5> <0,0,0,1>").Run("sit k1"));
+        // With no animation nobody is asked, so a grant delivers nothing.
+        Assert.Equal(new[] { "event changed(32)", "event changed(32)" },
+            Region.Start("025", "sittarget <0,0,0.5> <0,0,0,1>").Run("sit k1", "grant 16", "stand"));
     }
 
     [Fact]

@@ -258,7 +258,7 @@ namespace OpenSim.Region.ScriptEngine.XEngine
                     Listens.Clear();
                     m_timerInterval = 0;
                     Permissions = 0;
-                    PermissionsKey = ScriptBaseClass.NULL_KEY;
+                    PermissionsKey = AskedAgent = ScriptBaseClass.NULL_KEY;
                     State = "default";
                     NewInstance();
                 }
@@ -373,6 +373,8 @@ namespace OpenSim.Region.ScriptEngine.XEngine
                 case "sit": Sitter = w[1]; Post("changed", null, ScriptBaseClass.CHANGED_LINK); break;
                 case "stand": Stand(); break;
                 case "grant":
+                    // Only the answer of an avatar asked since the start or the last reset.
+                    if (AskedAgent == ScriptBaseClass.NULL_KEY) break;
                     Permissions = Int(w[1]);
                     PermissionsKey = AskedAgent;
                     Post("run_time_permissions", null, (LSL_Integer)Permissions);

@@ -10,9 +10,9 @@ namespace SecondLife
 {
     public partial class XEngineScript : XEngineScriptBase
     {
-        // Constructor
         LSLFloat te;
 
+        // Constructor
         public XEngineScript(WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             // Timer interval in seconds, read once by state_entry.

@@ -39,6 +39,7 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public static readonly LSL_Integer INVENTORY_ALL = -1;
         public static readonly LSL_Integer INVENTORY_TEXTURE = 0;
         public static readonly LSL_Integer INVENTORY_OBJECT = 6;
+        public static readonly LSL_Integer INVENTORY_NOTECARD = 7;
         public static readonly LSL_Integer INVENTORY_ANIMATION = 20;
 
         public static readonly LSL_Integer PRIM_POINT_LIGHT = 23;
@@ -230,8 +231,8 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public LSL_String llGetNotecardLine(LSL_String name, LSL_Integer line)
         {
             string query = Host.NewKey();
-            // A notecard (type 7) that the object holds answers, one with no lines included.
-            if (Host.Items(7).Any(i => i.Name == name))
+            // A notecard that the object holds answers, one with no lines included.
+            if (Host.Items(INVENTORY_NOTECARD).Any(i => i.Name == name))
             {
                 List<string> lines = Host.Notecards.TryGetValue(name, out List<string> l) ? l : new List<string>();
                 Host.Post("dataserver", null, (LSL_String)query, (LSL_String)(line >= 0 && line < lines.Count ? lines[line] : "\n\n\n"));

@@ -101,6 +101,7 @@ public class TouchTests
             Assert.Equal("state state" + n, lines[1]);
             Assert.Contains($"llSetText(\"{symbols[n - 1]} \\natomic number = {n}\", <0.00000, 1.00000, 1.00000>, 1.000000)", lines);
             Assert.Equal(2, lines.Count(l => l.StartsWith("llSay(0,")));
+            Assert.Contains(lines, l => l.Contains($"It has {n} proton"));
         }
         Assert.Equal(new[] { "event touch_start(1)", "llResetScript()", "event state_entry()", title }, host.Run("touch k1").Take(4));
     }

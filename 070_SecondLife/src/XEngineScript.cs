@@ -151,7 +151,7 @@ namespace SecondLife
             llSetLinkPrimitiveParamsFast((LSL_Integer) 12, (LSL_List) new LSL_List(18, -1, (LSL_Vector) new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSetLinkPrimitiveParamsFast((LSL_Integer) 13, (LSL_List) new LSL_List(18, -1, (LSL_Vector) new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Litio. Ha 3 protoni nel nucleo,2 elettroni sul primo livello e " + "\n1 sul secondo livello. tende a cedere tale elettrone e formare legami ionici");
-            llSay((LSL_Integer) 0, (LSL_String) "This is a Lithium atom, It has 2 protons in the nucleus, 2 electrons in the first " + "\nlevel and 1 in the second level. It tends to give away the outest electron to form a ionic " + "\nbond");
+            llSay((LSL_Integer) 0, (LSL_String) "This is a Lithium atom, It has 3 protons in the nucleus, 2 electrons in the first " + "\nlevel and 1 in the second level. It tends to give away the outest electron to form a ionic " + "\nbond");
         }
 
         public void state3_event_touch_start(LSL_Integer total_number)
@@ -184,7 +184,7 @@ namespace SecondLife
             llSetLinkPrimitiveParamsFast((LSL_Integer) 12, (LSL_List) new LSL_List(18, -1, (LSL_Vector) new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSetLinkPrimitiveParamsFast((LSL_Integer) 13, (LSL_List) new LSL_List(18, -1, (LSL_Vector) new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Berillio. Ha 4 protoni nel nucleo, 2 elettroni sul primo " + "\nlivello e 2 sul secondo livello. a formare legami ionici");
-            llSay((LSL_Integer) 0, (LSL_String) "This is a Berillium atom, It has 2 protons in the nucleus, 2 electrons in the first " + "\nlevel and 2 in the second level. It tends to form a ionic bond");
+            llSay((LSL_Integer) 0, (LSL_String) "This is a Berillium atom, It has 4 protons in the nucleus, 2 electrons in the first " + "\nlevel and 2 in the second level. It tends to form a ionic bond");
         }
 
         public void state4_event_touch_start(LSL_Integer total_number)

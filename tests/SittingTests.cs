@@ -121,6 +121,8 @@ public class SittingTests
         Assert.Equal(new[] { "llWhisper(0, \"Error: No animation found. Cannot pose.\")", "llSetSitText(\"Sit Here\")",
             "llSetText(\"Pose\", <1.00000, 1.00000, 1.00000>, 1.000000)" }, host.Transcript.Skip(3));
         Assert.Equal("llStartAnimation(\"sit\")", host.Run("sit k1", "grant 16")[6]);
+        // Standing shows the ball again, so the next touch hides it.
+        Assert.Equal("llSetAlpha(0.000000, -1)", host.Run("stand", "touch k1").Last());
         // An empty notecard answers past its end at once: the reading ends and the title shows.
         Assert.Equal("llSetText(\"Pose\", <1.00000, 1.00000, 1.00000>, 1.000000)",
             Region.Start("099", "item animation Lotus", "item notecard " + Card).Transcript.Last());

@@ -162,6 +162,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                     if ((bool)((new LSL_Integer(llGetPermissionsKey() != "00000000-0000-0000-0000-000000000000")))) llStopAnimation((string)(ANIMATION));
                     // With masterswitch off, the object stays hidden after the avatar stands.
                     if ((bool)((new LSL_Integer(masterswitch == ScriptBaseClass.TRUE)))) {
+                        visible = ScriptBaseClass.TRUE;
                         llSetAlpha((double)(base_alpha),-(1));
                         llSetText((string)(TITLE),new LSL_Vector(new LSL_Integer(1),new LSL_Integer(1),new LSL_Integer(1)),(double)(new LSL_Integer(1)));
                     }

@@ -74,16 +74,16 @@ namespace SecondLife
         {
             this.opensim_reserved_CheckForCoopTermination();
             LSL_Vector color = new LSL_Vector(new LSL_Integer(1), new LSL_Integer(1), new LSL_Integer(1));
-            LSL_Float intensity = new LSL_Float(1.5);
-            LSL_Float radius = new LSL_Float(0.6);
-            LSL_Float falloff = new LSL_Float(10);
+            LSL_Float intensity = new LSL_Float(0.6);
+            LSL_Float radius = new LSL_Float(10);
+            LSL_Float falloff = new LSL_Float(1.5);
             this.llSetPrimitiveParams(new LSL_List(new object[] {
                         ScriptBaseClass.PRIM_POINT_LIGHT, // 23
                         ScriptBaseClass.TRUE,
                         color,
+                        intensity,
                         radius,
-                        falloff,
-                        intensity
+                        falloff
                      }));
         }
 
@@ -98,16 +98,16 @@ namespace SecondLife
         {
             this.opensim_reserved_CheckForCoopTermination();
             LSL_Vector color = new LSL_Vector(new LSL_Integer(1), new LSL_Integer(1), new LSL_Integer(1));
-            LSL_Float intensity = new LSL_Float(1);
-            LSL_Float radius = new LSL_Float(0.3);
-            LSL_Float falloff = new LSL_Float(5);
+            LSL_Float intensity = new LSL_Float(0.3);
+            LSL_Float radius = new LSL_Float(5);
+            LSL_Float falloff = new LSL_Float(1);
             this.llSetPrimitiveParams(new LSL_List(new object[] {
                         ScriptBaseClass.PRIM_POINT_LIGHT, // 23
                         ScriptBaseClass.TRUE,
                         color,
+                        intensity,
                         radius,
-                        falloff,
-                        intensity
+                        falloff
                      }));
         }
         public void onLow_event_touch_start(LSL_Integer total_number)

@@ -19,7 +19,7 @@ namespace SecondLife
             /// <summary>
             /// Only command 2 sets this, so command 1 restarts toward the most recently set target.
             /// </summary>
-            list target_parameters;
+            list target_parameters = new list();
 
             public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle) { }
             public void default_event_state_entry() 

@@ -51,7 +51,7 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
  public void default_event_changed(LSLInteger change) {
   opensim_reserved_CheckForCoopTermination();
   //Inventory changed
-  if((bool)(change==CHANGED_INVENTORY))
+  if((bool)(change&CHANGED_INVENTORY))
    //Get the new inventory
    gInventoryList=getInventoryList();
  }

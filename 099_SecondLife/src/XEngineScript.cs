@@ -150,7 +150,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
         {
             
             opensim_reserved_CheckForCoopTermination();
-            if ((bool)((new LSL_Integer(change == (LSL_Integer)32)))) {
+            if ((bool)((change & (LSL_Integer)32))) {
                 avatar = llAvatarOnSitTarget();
                 // Any non-null key means someone is seated; the object hides and asks to run the
                 // pose.
@@ -168,7 +168,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                     }
                 }
             }
-            if ((bool)((new LSL_Integer(change == (LSL_Integer)1)))) {
+            if ((bool)((change & (LSL_Integer)1))) {
                 // Inventory changed, so the animation and configuration are read again from the
                 // start.
                 llSetText((string)(new LSL_String("Reloading configuration...")),new LSL_Vector(new LSL_Integer(1),new LSL_Integer(1),new LSL_Integer(1)),(double)(new LSL_Integer(1)));

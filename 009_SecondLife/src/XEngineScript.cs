@@ -35,15 +35,13 @@ namespace SecondLife
         {
             this.opensim_reserved_CheckForCoopTermination();
 			// Either of these two change bits resets the script; other change flags are ignored.
-			bool ternary = 0<((change) & (LSL_Types.LSLInteger)128);
-			if(ternary)
+			if(0<((change) & (LSL_Types.LSLInteger)128))
 			{
 				this.llResetScript();
 			}
 			else
 			{
-				bool ternary2 = 0<((change) & (new LSL_Types.LSLInteger(256)));
-				if(ternary2)
+				if(0<((change) & (new LSL_Types.LSLInteger(256))))
 				{
 					this.llResetScript();
 				}
@@ -63,8 +61,7 @@ namespace SecondLife
 			this.avatar = this.llDetectedKey(new LSL_Types.LSLInteger(0));
 			// A repeat touch by the avatar just sent is ignored until the timer clears the
 			// remembered key.
-			bool ternary = ((string)(this.oldavatar) == (string)(this.avatar));
-			if(ternary)
+			if((string)(this.oldavatar) == (string)(this.avatar))
 			{
 			}
 			else

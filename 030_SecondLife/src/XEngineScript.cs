@@ -30,7 +30,6 @@ namespace SecondLife
             // Gives the engine a point to stop the script; the loops repeat this on each pass so a
             // long run can still be stopped.
             base.opensim_reserved_CheckForCoopTermination();
-            int combustioneLink = (int)combustione;
             object[] parameters = new object[4];
             // 6 is the position rule and 8 the rotation rule, each followed by its value.
             parameters[0] = (object)6;
@@ -38,31 +37,28 @@ namespace SecondLife
             parameters[2] = (object)8;
             // The first component is pi / 2, about 1.5708, with the other three left at zero.
             parameters[3] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
-            base.llSetLinkPrimitiveParamsFast(combustioneLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            base.llSetLinkPrimitiveParamsFast(combustione, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             // Short pause after the flame is placed and before the atoms move.
             base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.02));
-            int carbonLink = (int)carbon;
             parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
             parameters[2] = (object)8;
             // The part is given the rotation of the prim running this script.
             parameters[3] = (object)base.llGetLocalRot();
-            base.llSetLinkPrimitiveParamsFast(carbonLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            int oxygen1Link = (int)oxygen1;
+            base.llSetLinkPrimitiveParamsFast(carbon, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
             parameters[2] = (object)8;
             parameters[3] = (object)base.llGetLocalRot();
-            base.llSetLinkPrimitiveParamsFast(oxygen1Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            int oxygen4Link = (int)oxygen4;
+            base.llSetLinkPrimitiveParamsFast(oxygen1, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1)), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
             parameters[2] = (object)8;
             parameters[3] = (object)base.llGetLocalRot();
-            base.llSetLinkPrimitiveParamsFast(oxygen4Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            base.llSetLinkPrimitiveParamsFast(oxygen4, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
         }
 
@@ -80,64 +76,48 @@ namespace SecondLife
             while (Loop <= base.llGetNumberOfPrims())
             {
                 base.opensim_reserved_CheckForCoopTermination();
+                if (base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("combustione")))
                 {
-                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("combustione")));
-                    if (!notMatching)
-                    {
-                        combustione = Loop;
-                    }
+                    combustione = Loop;
                 }
+                if (base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("carbon")))
                 {
-                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("carbon")));
-                    if (!notMatching)
-                    {
-                        carbon = Loop;
-                    }
+                    carbon = Loop;
                 }
+                if (base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("oxygen1")))
                 {
-                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("oxygen1")));
-                    if (!notMatching)
-                    {
-                        oxygen1 = Loop;
-                    }
+                    oxygen1 = Loop;
                 }
+                if (base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("oxygen4")))
                 {
-                    bool notMatching = !(base.llGetLinkName((int)Loop) == (string)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("oxygen4")));
-                    if (!notMatching)
-                    {
-                        oxygen4 = Loop;
-                    }
+                    oxygen4 = Loop;
                 }
                 Loop++;
             }
-            int combustioneLink = (int)combustione;
             object[] parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)base.llGetPos();
             parameters[2] = (object)8;
             parameters[3] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
-            base.llSetLinkPrimitiveParamsFast(combustioneLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            int carbonLink = (int)carbon;
+            base.llSetLinkPrimitiveParamsFast(combustione, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
             parameters[2] = (object)8;
             parameters[3] = (object)base.llGetLocalRot();
-            base.llSetLinkPrimitiveParamsFast(carbonLink, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            int oxygen1Link = (int)oxygen1;
+            base.llSetLinkPrimitiveParamsFast(carbon, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(7), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
             parameters[2] = (object)8;
             parameters[3] = (object)base.llGetLocalRot();
-            base.llSetLinkPrimitiveParamsFast(oxygen1Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            int oxygen4Link = (int)oxygen4;
+            base.llSetLinkPrimitiveParamsFast(oxygen1, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
             parameters[0] = (object)6;
             parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(5), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
             parameters[2] = (object)8;
             parameters[3] = (object)base.llGetLocalRot();
-            base.llSetLinkPrimitiveParamsFast(oxygen4Link, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
+            base.llSetLinkPrimitiveParamsFast(oxygen4, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
         }
 

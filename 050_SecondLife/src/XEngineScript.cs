@@ -39,16 +39,14 @@ namespace SecondLife
         public void default_event_timer()
         {
             this.opensim_reserved_CheckForCoopTermination();
-            OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat twoPi = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(6.28318530717958);
             // rad grows 0.05 per tick, so 126 ticks reach 6.30, past 2π. The next tick resets it
             // to zero instead of adding.
-            if ((double)this.rad < (double)twoPi)
+            if ((double)this.rad < TWO_PI)
             {
                 this.rad += this.radinc;
                 return;
             }
-            OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat zero = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.0);
-            this.rad = zero;
+            this.rad = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.0);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace SecondLife {
    llSetSitText(new LSLString(""));
    llSetTouchText(new LSLString(""));
    llParticleSystem(new list());
-   llSetText(new LSLString(""),ScriptBaseClass.ZERO_VECTOR,new LSLFloat((double)1));
+   llSetText(new LSLString(""),ScriptBaseClass.ZERO_VECTOR,new LSLFloat(1));
    // A zero spin rate and zero gain stop any rotation.
    llTargetOmega(ScriptBaseClass.ZERO_VECTOR,new LSLInteger(0),new LSLInteger(0));
    // A zero offset and rotation removes the sit target rather than setting one at the center.

@@ -25,7 +25,7 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // Spin rate scales with axis length: 0.1 times pi gives about 0.314 rad/s, one turn
             // per 20 seconds. Gain must stay nonzero, since zero gain stops the spin.
-            llTargetOmega(new Vector3(new LSLInteger((int)0), new LSLInteger((int)0), new LSLFloat((double)0.1)), 3.1415927f, new LSLFloat((double)1));
+            llTargetOmega(new Vector3(new LSLInteger(0), new LSLInteger(0), new LSLFloat(0.1)), 3.1415927f, new LSLFloat(1));
         }
     }
 }

@@ -8,7 +8,7 @@ namespace SecondLife
 		public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
 		{
 			// Destination in region coordinates.
-			targetPos = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(52), (System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(145), (System.Double)(System.Double)new 	OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(22));
+			targetPos = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(52), (System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(145), (System.Double)new 	OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(22));
 			fltText = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("");
 		}
 
@@ -16,7 +16,7 @@ namespace SecondLife
 {
 	{
 		base.opensim_reserved_CheckForCoopTermination();
-		OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3 sitPos = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0));
+		OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3 sitPos = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0));
 		// The sit target is measured in the object's own frame, so the world offset is turned back
 		// by the object's rotation. For example, an unrotated object at <50,140,20> gets offset
 		// <2,5,2>.
@@ -25,16 +25,16 @@ namespace SecondLife
 		
 		
 		
-		base.llSitTarget((OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3)sitPos, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion)(OpenSim.Region.ScriptEngine.Shared.ScriptBase.ScriptBaseClass.ZERO_ROTATION));
+		base.llSitTarget(sitPos, OpenSim.Region.ScriptEngine.Shared.ScriptBase.ScriptBaseClass.ZERO_ROTATION);
 		
-		base.llSetSitText((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("Teleport")));
+		base.llSetSitText(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("Teleport"));
 		
 		
 		
 		
 
 		// White hover text at full opacity.
-		base.llSetText((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString)(fltText), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (System.Double)(System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1))), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)));
+		base.llSetText(fltText, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (System.Double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)));
 		
 	}
 	return;
@@ -84,12 +84,12 @@ public void
 
 
 		// Short pause so the sit can take the avatar to the target before they are stood up.
-		base.llSleep((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat)(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.15)));
+		base.llSleep(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.15));
 
 
 		// The change type is not checked, so every kind of change unseats whoever sits on the
 		// target.
-		base.llUnSit((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString) (base.llAvatarOnSitTarget()));
+		base.llUnSit(base.llAvatarOnSitTarget());
 
 		
 		// Re-aims after a move or rotation so the fixed spot stays the destination.

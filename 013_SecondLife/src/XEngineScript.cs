@@ -66,8 +66,8 @@ namespace SecondLife
 				else
 				{
 					llInstantMessage((string)avatar, (string)(new LSLString("Teleporting you to : ") + Destination));
-					osTeleportAgent((string)avatar, (string)Destination, (Vector3)LandingPoint, (Vector3)LookAt);
-					oldavatar = (LSLString)avatar;
+					osTeleportAgent((string)avatar, (string)Destination, LandingPoint, LookAt);
+					oldavatar = avatar;
 					llSetTimerEvent((new LSLFloat(3)));
 				}
 			}
@@ -78,7 +78,7 @@ namespace SecondLife
 			{
 				// Forgetting the last visitor ends the three-second block; stopping the timer
 				// makes this run once per teleport.
-				oldavatar = (LSLString)new LSLString("00000000-0000-0000-0000-000000000000");
+				oldavatar = new LSLString("00000000-0000-0000-0000-000000000000");
 				llSetTimerEvent((new LSLFloat(0)));
 			}
 		}

@@ -15,12 +15,12 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // Colour components run 0 to 1, so <0,1,0> is pure green, and alpha 1 makes the text
             // fully opaque.
-            llSetText((string)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("Trommel"), new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1));
+            llSetText((string)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("Trommel"), new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1));
             // Fires every 3 seconds until reset with 0.
-            llSetTimerEvent((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(3d));
+            llSetTimerEvent((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(3d));
             // Rotates about the x axis at 3.1415927 radians per second with gain 0.3; a gain of
             // zero would stop the spin.
-            llTargetOmega(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.5), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)), 3.1415927410125732, (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.3));
+            llTargetOmega(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.5), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)), 3.1415927410125732, (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.3));
         }
     }
 }

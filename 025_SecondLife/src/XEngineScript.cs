@@ -25,7 +25,7 @@ namespace SecondLife {
 		string a;
 		a = 
 		(string)
-		llGetInventoryName((LSL_Integer)INVENTORY_ANIMATION,(LSL_Integer)0);
+		llGetInventoryName(INVENTORY_ANIMATION,(LSL_Integer)0);
 		// The default sit pose is stopped first so the stored animation replaces it.
 		llStopAnimation((LSL_String)"sit");
 		llStartAnimation((LSL_String)a);
@@ -39,7 +39,7 @@ namespace SecondLife {
 		string a;
 		a = 
 		(string)
-		llGetInventoryName((LSL_Integer)INVENTORY_ANIMATION,(LSL_Integer)0);
+		llGetInventoryName(INVENTORY_ANIMATION,(LSL_Integer)0);
 		llStopAnimation((LSL_String)a);
 		 } 
 		
@@ -53,9 +53,9 @@ namespace SecondLife {
 		// Sitting and standing both show up as a link change. Nothing is done if the object holds
 		// no animation.
 		if
-		((LSL_Integer)(change & CHANGED_LINK))
+		(change & CHANGED_LINK)
 		{if 
-		((LSL_Integer)(llGetInventoryNumber((LSL_Integer)INVENTORY_ANIMATION)))
+		(llGetInventoryNumber(INVENTORY_ANIMATION))
 		{av = 
 		llAvatarOnSitTarget();
 		p = 
@@ -67,14 +67,14 @@ namespace SecondLife {
 		if 
 		((bool)(av))
 		{if
-		((bool)(((LSL_Integer)(p)) & ((LSL_Integer)PERMISSION_TRIGGER_ANIMATION)) & av == (string)llGetPermissionsKey())
+		((bool)(((LSL_Integer)(p)) & PERMISSION_TRIGGER_ANIMATION) & av == (string)llGetPermissionsKey())
 		startAnimation();
 		else
-		llRequestPermissions((LSL_Key)av,PERMISSION_TRIGGER_ANIMATION)
+		llRequestPermissions(av,PERMISSION_TRIGGER_ANIMATION)
 		;}
 		else
 		{if
-		((LSL_Integer)(p & PERMISSION_TRIGGER_ANIMATION))
+		(p & PERMISSION_TRIGGER_ANIMATION)
 		stopAnimation();
 		}
 		}
@@ -88,7 +88,7 @@ namespace SecondLife {
 		opensim_reserved_CheckForCoopTermination();
 		// If permission is refused, nothing starts.
 		if
-		((LSL_Integer)(perm & PERMISSION_TRIGGER_ANIMATION))
+		(perm & PERMISSION_TRIGGER_ANIMATION)
 		startAnimation();
 		 } 
 		

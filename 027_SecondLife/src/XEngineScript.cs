@@ -36,16 +36,16 @@ namespace SecondLife
         private void set_text()
         {
             opensim_reserved_CheckForCoopTermination();
-            if ((bool)(base.llStringLength((string)HOVERTEXT) > new LSL_Types.LSLInteger(0)))
+            if (base.llStringLength((string)HOVERTEXT) > new LSL_Types.LSLInteger(0))
             {
-                rgb = (LSL_Types.list)base.llCSV2List((string)HOVER_RGB);
+                rgb = base.llCSV2List((string)HOVER_RGB);
                 // Channels arrive as 0 to 255 and are scaled by 1/255 into the 0 to 1 range
                 // llSetText expects, so "255,128,0" becomes about <1.0, 0.502, 0.0>. A missing or
                 // non-numeric entry reads as 0.0.
-                base.llSetText((string)HOVERTEXT, new LSL_Types.Vector3((double)(base.llList2Float((LSL_Types.list)rgb, (int)new LSL_Types.LSLInteger(0)) * new LSL_Types.LSLFloat((double)(0.00392156862745098))), (double)(base.llList2Float((LSL_Types.list)rgb, (int)new LSL_Types.LSLInteger(1)) * new LSL_Types.LSLFloat((double)(0.00392156862745098))), (double)(base.llList2Float((LSL_Types.list)rgb, (int)new LSL_Types.LSLInteger(2)) * new LSL_Types.LSLFloat((double)(0.00392156862745098)))), (double)new LSL_Types.LSLFloat((double)(1)));
+                base.llSetText((string)HOVERTEXT, new LSL_Types.Vector3((double)(base.llList2Float(rgb, (int)new LSL_Types.LSLInteger(0)) * new LSL_Types.LSLFloat((double)(0.00392156862745098))), (double)(base.llList2Float(rgb, (int)new LSL_Types.LSLInteger(1)) * new LSL_Types.LSLFloat((double)(0.00392156862745098))), (double)(base.llList2Float(rgb, (int)new LSL_Types.LSLInteger(2)) * new LSL_Types.LSLFloat((double)(0.00392156862745098)))), (double)new LSL_Types.LSLFloat(1));
             }
             else
-                base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat((double)(0)));
+                base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat(0));
 
         }
 
@@ -55,21 +55,21 @@ namespace SecondLife
             // The old handle is removed first so repeated state entry or rez never stacks
             // listeners; the first call removes handle 0.
             base.llListenRemove((int)listener);
-            if ((bool)(LISTEN == ScriptBaseClass.TRUE))
-                listener = (LSL_Types.LSLInteger)base.llListen((int)CHANNEL, (string)new LSL_Types.LSLString(""), (string)new LSL_Types.LSLString(""), (string)new LSL_Types.LSLString(""));
+            if (LISTEN == ScriptBaseClass.TRUE)
+                listener = base.llListen((int)CHANNEL, (string)new LSL_Types.LSLString(""), (string)new LSL_Types.LSLString(""), (string)new LSL_Types.LSLString(""));
         }
 
         private void hide_me()
         {
             opensim_reserved_CheckForCoopTermination();
-            base.llSetAlpha((double)new LSL_Types.LSLFloat((double)(0)), -1);
-            base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat((double)(0)));
+            base.llSetAlpha((double)new LSL_Types.LSLFloat(0), -1);
+            base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat(0));
         }
 
         private void show_me()
         {
             opensim_reserved_CheckForCoopTermination();
-            base.llSetAlpha((double)new LSL_Types.LSLFloat((double)(1)), -1);
+            base.llSetAlpha((double)new LSL_Types.LSLFloat(1), -1);
             set_text();
         }
 
@@ -77,11 +77,11 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             // Sit text is set only when given, leaving the viewer's default label otherwise.
-            if ((bool)(llStringLength((string)SIT_TEXT) > new LSL_Types.LSLInteger(0)))
+            if (llStringLength((string)SIT_TEXT) > new LSL_Types.LSLInteger(0))
                 base.llSetSitText((string)SIT_TEXT);
             // The 0.3 upward offset keeps the target non-zero, since a zero vector with zero
             // rotation removes the sit target.
-            base.llSitTarget((LSL_Types.Vector3)POSITION, (LSL_Types.Quaternion)ScriptBaseClass.ZERO_ROTATION);
+            base.llSitTarget(POSITION, ZERO_ROTATION);
             set_text();
             start_listen();
         }
@@ -101,12 +101,12 @@ namespace SecondLife
                 // -1 is LINK_SET, which includes this prim, so link_message here runs the same
                 // hide again with no further effect. link_message never relays, so messages cannot
                 // loop.
-                base.llMessageLinked((int)(-1), (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("hide"), "00000000-0000-0000-0000-000000000000");
+                base.llMessageLinked(-1, (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("hide"), "00000000-0000-0000-0000-000000000000");
             }
             else if (msg == (string)new LSL_Types.LSLString("show"))
             {
                 show_me();
-                base.llMessageLinked((int)(-1), (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("show"), "00000000-0000-0000-0000-000000000000");
+                base.llMessageLinked(-1, (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("show"), "00000000-0000-0000-0000-000000000000");
             }
         }
 
@@ -119,7 +119,7 @@ namespace SecondLife
                 // llAvatarOnSitTarget only reports a sitter because state_entry set a non-zero sit
                 // target.
                 if ((base.llAvatarOnSitTarget() != "00000000-0000-0000-0000-000000000000"))
-                    base.llRequestPermissions((string)base.llAvatarOnSitTarget(), (int)(16));
+                    base.llRequestPermissions((string)base.llAvatarOnSitTarget(), 16);
                 else
                 {
                     LSL_Types.LSLInteger perm;
@@ -127,9 +127,9 @@ namespace SecondLife
                     perm = base.llGetPermissions();
                     // Stops the animation only if trigger permission is still held and one was
                     // actually started.
-                    if ((bool)(perm & (LSL_Types.LSLInteger)16) & (bool)(base.llStringLength((string)animation) > new LSL_Types.LSLInteger(0)))
+                    if ((bool)(perm & (LSL_Types.LSLInteger)16) & base.llStringLength((string)animation) > new LSL_Types.LSLInteger(0))
                         base.llStopAnimation((string)animation);
-                    base.llSetAlpha((double)new LSL_Types.LSLFloat((double)(1)), -1);
+                    base.llSetAlpha((double)new LSL_Types.LSLFloat(1), -1);
                     set_text();
                     // Cleared so a later stand without a new sit cannot stop a stale animation.
                     animation = new LSL_Types.LSLString("");
@@ -147,10 +147,10 @@ namespace SecondLife
                 base.llStopAnimation((string)new LSL_Types.LSLString("sit"));
                 // 20 is INVENTORY_ANIMATION; only the first animation in the object's inventory is
                 // ever played.
-                animation = (LSL_Types.LSLString)base.llGetInventoryName((int)20, (int)new LSL_Types.LSLInteger(0));
+                animation = base.llGetInventoryName(20, (int)new LSL_Types.LSLInteger(0));
                 base.llStartAnimation((string)animation);
-                base.llSetAlpha((double)new LSL_Types.LSLFloat((double)(0)), -1);
-                base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat((double)(0)));
+                base.llSetAlpha((double)new LSL_Types.LSLFloat(0), -1);
+                base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat(0));
             }
         }
 

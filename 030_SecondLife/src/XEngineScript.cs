@@ -32,34 +32,34 @@ namespace SecondLife
             base.opensim_reserved_CheckForCoopTermination();
             object[] parameters = new object[4];
             // 6 is the position rule and 8 the rotation rule, each followed by its value.
-            parameters[0] = (object)6;
-            parameters[1] = (object)base.llGetPos();
-            parameters[2] = (object)8;
+            parameters[0] = 6;
+            parameters[1] = base.llGetPos();
+            parameters[2] = 8;
             // The first component is pi / 2, about 1.5708, with the other three left at zero.
-            parameters[3] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
+            parameters[3] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
             base.llSetLinkPrimitiveParamsFast(combustione, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             // Short pause after the flame is placed and before the atoms move.
-            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.02));
+            base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.02));
             parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = (object)8;
+            parameters[0] = 6;
+            parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = 8;
             // The part is given the rotation of the prim running this script.
-            parameters[3] = (object)base.llGetLocalRot();
+            parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(carbon, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = (object)8;
-            parameters[3] = (object)base.llGetLocalRot();
+            parameters[0] = 6;
+            parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = 8;
+            parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen1, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1)), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = (object)8;
-            parameters[3] = (object)base.llGetLocalRot();
+            parameters[0] = 6;
+            parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1)), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = 8;
+            parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen4, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
+            base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
         }
 
         /// <summary>
@@ -95,30 +95,30 @@ namespace SecondLife
                 Loop++;
             }
             object[] parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)base.llGetPos();
-            parameters[2] = (object)8;
-            parameters[3] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
+            parameters[0] = 6;
+            parameters[1] = base.llGetPos();
+            parameters[2] = 8;
+            parameters[3] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
             base.llSetLinkPrimitiveParamsFast(combustione, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = (object)8;
-            parameters[3] = (object)base.llGetLocalRot();
+            parameters[0] = 6;
+            parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = 8;
+            parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(carbon, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(7), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = (object)8;
-            parameters[3] = (object)base.llGetLocalRot();
+            parameters[0] = 6;
+            parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(7), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = 8;
+            parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen1, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = (object)6;
-            parameters[1] = (object)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(5), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = (object)8;
-            parameters[3] = (object)base.llGetLocalRot();
+            parameters[0] = 6;
+            parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(5), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
+            parameters[2] = 8;
+            parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen4, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
-            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
+            base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace SecondLife
                 muovi();
                 Loop++;
             }
-            base.llSleep((double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(5d));
+            base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(5d));
             // Resetting clears every field and reruns state entry, which finds the links again and
             // puts the oxygens back at x = 7 and x = 5, ending the demonstration.
             base.llResetScript();

@@ -19,7 +19,7 @@ namespace SecondLife {
             opensim_reserved_CheckForCoopTermination();
             // Mode 19 combines ANIM_ON, LOOP and SMOOTH (1+2+16), face -1 targets every side, and
             // the negative rate of -0.25 scrolls the texture in reverse.
-            llSetTextureAnim((int)new LSLInteger(19),(int)new LSLInteger(-1),(int)new LSLInteger(0),(int)new LSLInteger(0),(double)(double)new LSLFloat(1.0),(double)(double)new LSLFloat(0.0),(double)(double)(-new LSLFloat(0.25)));
+            llSetTextureAnim((int)new LSLInteger(19),(int)new LSLInteger(-1),(int)new LSLInteger(0),(int)new LSLInteger(0),(double)new LSLFloat(1.0),(double)new LSLFloat(0.0),(double)(-new LSLFloat(0.25)));
         }
 
     } // XEngineScript

@@ -43,7 +43,7 @@ public class XEngineScript : XEngineScriptBase
         opensim_reserved_CheckForCoopTermination();
         LSL_Integer index = new LSL_Integer(0);
         LSL_List anims = llGetAnimationList(llGetPermissionsKey());
-        for (index = new LSL_Integer(0);(bool)((index < llGetListLength(anims))); index++)
+        for (index = new LSL_Integer(0);(index < llGetListLength(anims)); index++)
         {
             opensim_reserved_CheckForCoopTermination();
             llStopAnimation(llList2Key(anims, index));
@@ -130,7 +130,7 @@ public class XEngineScript : XEngineScriptBase
         opensim_reserved_CheckForCoopTermination();
         // Entry 0 is the waiting pose, so the cycle wraps to 1 and never replays it; with five
         // entries, INDEX 4 becomes 5, equals the length, and is reset to 1.
-        if((bool)((INDEX = ++INDEX) == llGetListLength(ANIMS)))
+        if((INDEX = ++INDEX) == llGetListLength(ANIMS))
         {
             INDEX = TRUE;
         }

@@ -25,7 +25,7 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
   LSLInteger max=llGetInventoryNumber(INVENTORY_ALL);
   list inventory=default(list);
   //For each item in the inventory
-  for(count=0;(bool)(count<max);count++) {
+  for(count=0;count<max;count++) {
    opensim_reserved_CheckForCoopTermination();
    //Add the name of the current item to the end of the list
    inventory=inventory+new list(llGetInventoryName(INVENTORY_ALL, (int)count));
@@ -42,7 +42,7 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
   opensim_reserved_CheckForCoopTermination();
   LSLInteger count=0;
   //For each avatar touching this object
-  for(count=0;(bool)(count<n);count++) {
+  for(count=0;count<n;count++) {
    opensim_reserved_CheckForCoopTermination();
    //Offer the inventory
    llGiveInventoryList((string)llDetectedKey((int)count), (string)llGetObjectName(), gInventoryList);

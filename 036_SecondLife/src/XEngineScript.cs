@@ -24,17 +24,17 @@ namespace SecondLife
 
             // Both bounds are clamped to at least 10 and SHORTEST kept at or below LONGEST, so the
             // random span used when silent is never negative.
-            if ((bool)(SHORTEST < new LSL_Types.LSLInteger(10)))
+            if (SHORTEST < new LSL_Types.LSLInteger(10))
             {
                 SHORTEST = new LSL_Types.LSLInteger(10);
             }
 
-            if ((bool)(LONGEST < new LSL_Types.LSLInteger(10)))
+            if (LONGEST < new LSL_Types.LSLInteger(10))
             {
                 LONGEST = new LSL_Types.LSLInteger(10);
             }
 
-            if ((bool)(SHORTEST > LONGEST))
+            if (SHORTEST > LONGEST)
             {
                 SHORTEST = LONGEST;
             }
@@ -67,7 +67,7 @@ namespace SecondLife
             }
 
             soundCount = base.llGetInventoryNumber(1);
-            if ((bool)(soundCount <= new LSL_Types.LSLInteger(0)))
+            if (soundCount <= new LSL_Types.LSLInteger(0))
             {
                 state("default");
             }
@@ -94,7 +94,7 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // Waits SHORTEST plus a whole number of seconds below LONGEST - SHORTEST, e.g. 12 and
             // 20 give 12 to 19 seconds; with both at 10 the span is 0, so always 10.
-            base.llSleep((double)(LSL_Types.LSLFloat)(base.llFloor((double)base.llFrand((double)(LONGEST - (int)SHORTEST))) + (int)SHORTEST));
+            base.llSleep((double)(LSL_Types.LSLFloat)(base.llFloor((double)base.llFrand(LONGEST - (int)SHORTEST)) + (int)SHORTEST));
             state("noisy");
         }
 

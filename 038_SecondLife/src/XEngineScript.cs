@@ -27,7 +27,7 @@ namespace SecondLife
             base.opensim_reserved_CheckForCoopTermination();
             // Color is RGB with each part from 0 to 1, so (0, 1, 0) is pure green; the last
             // argument is alpha, where 1 is fully opaque and 0 would hide the label.
-            base.llSetText((new LSL_String("Estrusione")), new LSL_Vector(((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(((double)0.0))), ((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(((double)1))), ((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(((double)0.0)))), ((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(((int)1))));
+            base.llSetText((new LSL_String("Estrusione")), new LSL_Vector(((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.0)), ((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1)), ((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.0))), ((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace SecondLife
             // fully opaque.
             llSetText(
                 (LSL_String) "ESSICCATORE", 
-                (LSL_Types.Vector3) new LSL_Types.Vector3((LSL_Float)((LSL_Float) 0.0), (LSL_Float)((LSL_Float) 1.0), (LSL_Float)((LSL_Float) 0.0)), 
+                new LSL_Types.Vector3((LSL_Float) 0.0, (LSL_Float) 1.0, (LSL_Float) 0.0), 
                 (LSL_Float) ((LSL_Integer) 1));  
         } // default_event_state_entry
     } // XEngineScript

@@ -15,7 +15,7 @@ show()
 {     opensim_reserved_CheckForCoopTermination(); 
     visible = TRUE;
     llSetText((TITLE), COLOR, ALPHA_ON);
-    llSetAlpha(ALPHA_ON, (int)ALL_SIDES.value);
+    llSetAlpha(ALPHA_ON, ALL_SIDES.value);
 }
 
 void
@@ -23,7 +23,7 @@ hide()
 {     opensim_reserved_CheckForCoopTermination(); 
     visible = FALSE;
     llSetText((""), COLOR, ALPHA_ON);
-    llSetAlpha(ALPHA_OFF, (int)ALL_SIDES.value);
+    llSetAlpha(ALPHA_OFF, ALL_SIDES.value);
 }
 
 public void default_event_state_entry()

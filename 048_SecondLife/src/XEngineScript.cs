@@ -69,7 +69,7 @@ namespace SecondLife
                 llGiveInventoryList(lkey_target, lstr_text, targets);
                 name = new LSL_String(" The ") + lstr_text + new LSL_String(" by Ivy Stone is now in your inventory RECENT ITEMS for you to use. \nINSTRUCTIONS: 1. Go to a fast sim with no other avatars.\n2. Detach all attachments and HUDs.\n3. Remove all clothes.\n4. Wear Blank Avatar body parts.\n5. Clear cache and Relog to same location\n6. Change Appearance as desired.");
                 // The owner gets the instructions privately. Anyone else gets an instant message.
-                if (lkey_target == (LSL_String)llGetOwner())
+                if (lkey_target == llGetOwner())
                 {
                     llOwnerSay(name);
                 }

@@ -20,10 +20,10 @@ namespace SecondLife
 
         public XEngineScript(WaitHandle coopSleepHandle) : base (coopSleepHandle)
         {
-            delay = new LSL_Float((double)3);
+            delay = new LSL_Float(3);
             // Use 1 or -1 to pick which way the door swings.
-            direction = new LSL_Float((double)1);
-            volume = new LSL_Float((double)0.5);
+            direction = new LSL_Float(1);
+            volume = new LSL_Float(0.5);
             open_sound = new LSL_String(@"cb340647-9680-dd5e-49c0-86edfa01b3ac");
             close_sound = new LSL_String(@"e7ff1054-003d-d134-66be-207573f2b535");
         }
@@ -40,7 +40,7 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llTriggerSound((string)close_sound, (double)volume);
-            llSetRot(llEuler2Rot(new LSL_Vector(new LSL_Integer((float)0),new LSL_Integer((float)0),(double)(direction * (LSL_Float)1.5707963705062866))) * llGetRot());
+            llSetRot(llEuler2Rot(new LSL_Vector(new LSL_Integer(0),new LSL_Integer(0),(double)(direction * (LSL_Float)1.5707963705062866))) * llGetRot());
         }
 
         public void closed_event_touch_start(LSL_Integer total_number)
@@ -60,7 +60,7 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // LSL timers survive state changes. Touching the door shut before the delay leaves the
             // open-state timer running, and this stops it.
-            llSetTimerEvent((double)new LSL_Float((double)0));
+            llSetTimerEvent((double)new LSL_Float(0));
         }
 
         public void open_event_state_entry()
@@ -70,7 +70,7 @@ namespace SecondLife
             // Turns the door by -direction × 90° (1.5707963705062866 rad is π/2 as a float) about
             // Z, relative to its current rotation. The closed state turns it the same amount back,
             // so every open needs exactly one close or the door ends up a quarter turn off.
-            llSetRot(llEuler2Rot(new LSL_Vector(new LSL_Integer((float)0),new LSL_Integer((float)0),(double)(-direction * (LSL_Float)1.5707963705062866))) * llGetRot());
+            llSetRot(llEuler2Rot(new LSL_Vector(new LSL_Integer(0),new LSL_Integer(0),(double)(-direction * (LSL_Float)1.5707963705062866))) * llGetRot());
             llSetTimerEvent((double)delay);
         }
 
@@ -95,7 +95,7 @@ namespace SecondLife
         public void open_event_timer()
         {
             opensim_reserved_CheckForCoopTermination();
-            llSetTimerEvent((double)new LSL_Float((double)0));
+            llSetTimerEvent((double)new LSL_Float(0));
             state(@"closed");
         }
     }

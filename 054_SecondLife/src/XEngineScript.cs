@@ -25,7 +25,7 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // Colour components run from 0 to 1, so (0, 1, 0) is pure green; alpha 1 makes the
             // label fully opaque, and the newline puts the Italian text on a second line.
-            llSetText((LSL_String) ("FRICTION WASHER\n Separazione per sfregamento in acqua e detergente"), (LSL_Vector) (new LSL_Vector((LSL_Float) (0), (LSL_Float) (1), (LSL_Float) (0))), (LSL_Float) ((LSL_Integer) (1)));
+            llSetText((LSL_String) ("FRICTION WASHER\n Separazione per sfregamento in acqua e detergente"), new LSL_Vector((LSL_Float) (0), (LSL_Float) (1), (LSL_Float) (0)), (LSL_Float) ((LSL_Integer) (1)));
         }
     }
 }

@@ -13,21 +13,21 @@ namespace SecondLife {
                     "PET trasparente"
                 ),
                 new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3(
-                    (double)((((double)(
+                    (double)(
                     new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)
-                ))))
+                )
                 ,
-                    (double)((((double)(
+                    (double)(
                     new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)
-                ))))
+                )
                 ,
-                    (double)((((double)(
+                    (double)(
                     new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)
-                ))))
+                )
                 ),
-                (double)((((double)(
+                (double)(
                 new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1)
-            ))))
+            )
             )
             ;
         }

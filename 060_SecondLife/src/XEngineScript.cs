@@ -20,14 +20,14 @@ namespace SecondLife
         {
             base.opensim_reserved_CheckForCoopTermination();
             // rotspeed is read only here, so later changes leave the spin rate unchanged.
-            llSetTextureAnim(51, -1, (int)new LSLInteger(0), (int)new LSLInteger(0), (double)(double)new LSLInteger(0), (double)(double)new LSLInteger(100), (double)(double)rotspeed);
+            llSetTextureAnim(51, -1, (int)new LSLInteger(0), (int)new LSLInteger(0), (double)new LSLInteger(0), (double)new LSLInteger(100), (double)rotspeed);
         }
         public void default_event_timer()
         {
             base.opensim_reserved_CheckForCoopTermination();
             // With the 0.05 step, rad climbs from 0 to 6.30 over 126 ticks, slightly past one
             // turn; the next tick resets it to 0 without advancing.
-            if ((double)(double)rad < (double)(double)new LSLFloat(6.28318530717958))
+            if ((double)rad < (double)new LSLFloat(6.28318530717958))
             {
                 rad += radinc;
             }

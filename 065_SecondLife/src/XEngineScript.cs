@@ -82,7 +82,7 @@ default_start_event_link_message(
     
     if ((num == 1 && str == "STOP"))
     {
-        llSetTimerEvent((double)0.0);
+        llSetTimerEvent(0.0);
     }
 }
 
@@ -97,7 +97,7 @@ default_start_event_timer()
         "STOP", 
         "");
     // Clearing after the broadcast sends one STOP per arming.
-    llSetTimerEvent((double)0.0);
+    llSetTimerEvent(0.0);
 }
 
 

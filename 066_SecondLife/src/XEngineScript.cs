@@ -28,7 +28,7 @@ namespace SecondLife
             this.opensim_reserved_CheckForCoopTermination();
             // Color components run 0 to 1, so (0, 1, 0) is pure green; the final 1 is full
             // opacity. The label stays until another llSetText call replaces it.
-            llSetText("Separazione PET da HDPE", new LSL_Vector(0f, 1f, (float)0f), (double)1);
+            llSetText("Separazione PET da HDPE", new LSL_Vector(0f, 1f, 0f), 1);
         }
     }
 }

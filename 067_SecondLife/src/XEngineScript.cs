@@ -20,7 +20,7 @@ namespace SecondLife {
 
             // Colour components run from 0 to 1, so (0,1,0) is pure green; alpha 1 makes the label
             // fully opaque.
-            llSetText((string)(LSL_Types.LSLString)"Triturazione", (LSL_Types.Vector3)(new LSL_Types.Vector3(0.0, 1.0, 0.0)), (double)(LSL_Types.LSLInteger)1);
+            llSetText((string)(LSL_Types.LSLString)"Triturazione", new LSL_Types.Vector3(0.0, 1.0, 0.0), (double)(LSL_Types.LSLInteger)1);
         }
     }
 }

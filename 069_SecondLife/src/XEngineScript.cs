@@ -19,12 +19,12 @@ namespace SecondLife {
                     PSYS_PART_FLAGS,
                 (
                   new LSL_Types.LSLInteger(0)
-                | (LSL_Types.LSLInteger)PSYS_PART_EMISSIVE_MASK
-                | (LSL_Types.LSLInteger)PSYS_PART_BOUNCE_MASK
-                | (LSL_Types.LSLInteger)PSYS_PART_INTERP_COLOR_MASK
-                | (LSL_Types.LSLInteger)PSYS_PART_INTERP_SCALE_MASK
-                | (LSL_Types.LSLInteger)PSYS_PART_WIND_MASK
-                | (LSL_Types.LSLInteger)PSYS_PART_FOLLOW_VELOCITY_MASK
+                | PSYS_PART_EMISSIVE_MASK
+                | PSYS_PART_BOUNCE_MASK
+                | PSYS_PART_INTERP_COLOR_MASK
+                | PSYS_PART_INTERP_SCALE_MASK
+                | PSYS_PART_WIND_MASK
+                | PSYS_PART_FOLLOW_VELOCITY_MASK
                 ),
                     PSYS_SRC_BURST_RATE,       new LSL_Types.LSLFloat(0.01),
                     PSYS_SRC_BURST_RADIUS,     new LSL_Types.LSLFloat(0.0),

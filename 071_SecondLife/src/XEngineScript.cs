@@ -17,7 +17,7 @@ namespace SecondLife
     public void default_event_state_entry ()
     {
         opensim_reserved_CheckForCoopTermination ();
-        llSetTimerEvent ((XMRTypes.LSLFloat)te);
+        llSetTimerEvent (te);
     }
 
   public void default_event_touch_start (XMRTypes.LSLInteger total_number)

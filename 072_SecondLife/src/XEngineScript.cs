@@ -14,20 +14,20 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // Repeats every te seconds from state entry, not from each touch: text touched 15
             // seconds into a cycle hides about 5 seconds later.
-            llSetTimerEvent((double)(OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat)te);
+            llSetTimerEvent((double)te);
         }
         public void default_event_touch_start(OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger total_number)
         {
             opensim_reserved_CheckForCoopTermination();
             // Blue (0,0,1) text; alpha 1 makes it fully visible.
-            llSetText(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("Cu\nCuprum\nRame").m_string, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1);
+            llSetText("Cu\nCuprum\nRame", new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1);
             state("default");
         }
         public void default_event_timer()
         {
             opensim_reserved_CheckForCoopTermination();
             // Alpha 0 hides the same text instead of clearing it.
-            llSetText(new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString("Cu\nCuprum\nRame").m_string, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0);
+            llSetText("Cu\nCuprum\nRame", new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0, (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1), (OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)0);
             state("default");
         }
     }

@@ -40,7 +40,7 @@ namespace SecondLife
         public void swing_event_state_entry()
         {
             opensim_reserved_CheckForCoopTermination();
-            llSetTimerEvent((global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat)INTERVAL);
+            llSetTimerEvent(INTERVAL);
         }
 
         public void swing_event_touch_start(global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger num)
@@ -56,7 +56,7 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // Rotates about the Y axis by DIRECT times STEP degrees; the constant converts degrees
             // to radians, so each tick turns 7 degrees.
-            llSetRot(llGetRot() * llEuler2Rot((float)(int)DIRECT * new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)STEP, (global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)) * 0.01745329238474369));
+            llSetRot(llGetRot() * llEuler2Rot((int)DIRECT * new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), STEP, new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0)) * 0.01745329238474369));
             cnt += DIRECT;
             // The exact match works only because DIRECT is always 1 or -1. From 0 the count climbs
             // to 6 (42 degrees), then each sweep to -4 and back takes 10 ticks, or 70 degrees.

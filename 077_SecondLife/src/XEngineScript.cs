@@ -17,7 +17,7 @@ namespace SecondLife {
         public void default_event_run_time_permissions(LSLInteger perm) {
             opensim_reserved_CheckForCoopTermination();
             // Start the animation.
-            if ((bool)llGetAttached() & (bool)(perm == (LSLInteger)PERMISSION_TRIGGER_ANIMATION)) {
+            if ((bool)llGetAttached() & perm == PERMISSION_TRIGGER_ANIMATION) {
                 // Reached only when worn as permission arrives and perm is exactly the animation
                 // flag.
                 llStartAnimation(llGetInventoryName(INVENTORY_ANIMATION, 0));

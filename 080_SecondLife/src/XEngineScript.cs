@@ -23,7 +23,7 @@ public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptB
 
 	public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
 	{
-		targetPos = new LSL_Vector((double)new LSL_Integer(int.Parse("76")), (double)new LSL_Integer(int.Parse("214")), (double)new LSL_Integer(int.Parse("22")));
+		targetPos = new LSL_Vector((double)new LSL_Integer(76), (double)new LSL_Integer(214), (double)new LSL_Integer(22));
 		fltText = new LSL_String(@"");
 	}
      /// <summary>
@@ -38,10 +38,10 @@ public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptB
          // rotated by the inverse of the object's rotation. Example: unrotated object at (70, 214,
          // 20) gives an offset of (6, 0, 2).
          nullPos = (targetPos - llGetPos())*(ScriptBaseClass.ZERO_ROTATION/llGetRot());
-         llSitTarget((LSL_Vector)nullPos, ScriptBaseClass.ZERO_ROTATION);
+         llSitTarget(nullPos, ScriptBaseClass.ZERO_ROTATION);
          llSetSitText((LSL_String)@"Teleport");
-         llSetText((LSL_String)fltText, new LSL_Vector((double)new LSL_Integer(int.Parse("1")), (double)new LSL_Integer(int.Parse("1")), (double)new LSL_Integer(int.Parse("1")))
-             , (double)new LSL_Integer(int.Parse("1")));
+         llSetText(fltText, new LSL_Vector((double)new LSL_Integer(1), (double)new LSL_Integer(1), (double)new LSL_Integer(1))
+             , (double)new LSL_Integer(1));
      }
 	public void default_event_state_entry()
 	{
@@ -57,8 +57,8 @@ public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptB
 	{
 		opensim_reserved_CheckForCoopTermination();
 		// The pause lets the sit move finish before the avatar is stood up.
-		llSleep((LSL_Float)new LSL_Float(@"0.15"));
-		llUnSit((LSL_Key)llAvatarOnSitTarget());
+		llSleep(new LSL_Float(0.15));
+		llUnSit(llAvatarOnSitTarget());
 		// Any change also re-aims the sit target, in case the object moved.
 		reset();
 	}

@@ -10,7 +10,7 @@ namespace SecondLife
               base.opensim_reserved_CheckForCoopTermination();
               // Flags 19 are ANIM_ON, LOOP and SMOOTH; face -1 means all sides; the negative rate
               // -0.05, with no REVERSE flag, makes the texture scroll backwards.
-              base.llSetTextureAnim(19, -1, (int)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (int)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (double)(double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (double)(double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(.05)));
+              base.llSetTextureAnim(19, -1, (int)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (int)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(.05)));
             }
     }
 }

@@ -15,7 +15,7 @@ namespace SecondLife
             // spin.
             opensim_reserved_CheckForCoopTermination();
             // Spins about the z axis at about pi radians per second, with a gain of 0.1.
-            llTargetOmega(new LSL_Types.Vector3(0,0,0.1), 3.1415927410125732, (double)0.10000000);
+            llTargetOmega(new LSL_Types.Vector3(0,0,0.1), 3.1415927410125732, 0.10000000);
         }
 
     }

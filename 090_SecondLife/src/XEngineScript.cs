@@ -1,7 +1,7 @@
 namespace SecondLife {
   public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEngineScriptBase {
     private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger animOn = OpenSim.Region.ScriptEngine.Shared.ScriptBase.ScriptBaseClass.TRUE;
-    private OpenSim.Region.ScriptEngine.Shared.LSL_Types.list effects = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(new object[]{(object)16, (object)2});
+    private OpenSim.Region.ScriptEngine.Shared.LSL_Types.list effects = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(new object[]{16, 2});
     private OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger movement = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(1);
     /// <summary>
     /// -1 selects every face of the prim.
@@ -25,7 +25,7 @@ namespace SecondLife {
         OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger i = new
           OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0);
         for (i = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(
-          0); (bool)(i < base.llGetListLength(effects)); i++) {
+          0); i < base.llGetListLength(effects); i++) {
           // Gives the engine a point to end the script cooperatively while the loop runs.
           this.opensim_reserved_CheckForCoopTermination();
           // The list is folded with bitwise OR, so order and duplicates don't matter; an empty
@@ -37,13 +37,13 @@ namespace SecondLife {
         // 19.
         base.llSetTextureAnim((int)((OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger)1
           | flags), (int)face, (int)sideX, (int)sideY, (double)
-          (double)start, (double)(double)length, (double)(double)speed);
+          start, (double)length, (double)speed);
       } else {
         // A mode of 0 has no ANIM_ON bit, which stops any running texture animation.
         base.llSetTextureAnim((int)new
           OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (int)face,
-          (int)sideX, (int)sideY, (double)(double)start, (double)(double)length,
-          (double)(double)speed);
+          (int)sideX, (int)sideY, (double)start, (double)length,
+          (double)speed);
       }
     }
     public void default_event_state_entry() {

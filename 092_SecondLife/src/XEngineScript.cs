@@ -39,7 +39,7 @@ private void rotateDoor(LSL_Types.LSLInteger Open)
     } else {
         doorRotationStep = llEuler2Rot(new LSL_Types.Vector3(0, - (new LSL_Types.LSLFloat(10)), 0) * ScriptBaseClass.DEG_TO_RAD);
     }
-    for(i = 0; (bool)(i < doorSteps); i++) {
+    for(i = 0; i < doorSteps; i++) {
         opensim_reserved_CheckForCoopTermination();
         doorRotation = doorRotationStep * doorRotation;
         llSetRot(doorRotation);

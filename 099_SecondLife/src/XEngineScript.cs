@@ -68,7 +68,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             
             opensim_reserved_CheckForCoopTermination();
             gLine++;
-            dataserver_key = (LSL_Key)llGetNotecardLine((string)(gNotecard),(int)(gLine));
+            dataserver_key = llGetNotecardLine((string)(gNotecard),(int)(gLine));
         }
 
         private void use_defaults()
@@ -85,21 +85,21 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             
             opensim_reserved_CheckForCoopTermination();
             // With no animation in inventory, the built-in "sit" is used instead.
-            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber((int)(20)) == new LSL_Integer(0)))))) {
-                llWhisper((int)(0),(string)(new LSL_String("Error: No animation found. Cannot pose.")));
+            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber(20) == new LSL_Integer(0)))))) {
+                llWhisper(0,(string)(new LSL_String("Error: No animation found. Cannot pose.")));
                 ANIMATION = new LSL_String("sit");
-            } else ANIMATION = (LSL_String)llGetInventoryName((int)(20),(int)(0));
-            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber((int)(7)) != new LSL_Integer(0)))))) {
+            } else ANIMATION = llGetInventoryName(20,0);
+            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber(7) != new LSL_Integer(0)))))) {
                 LSL_Integer counter = new LSL_Integer();
-                for (counter = new LSL_Integer(0); (bool)((new LSL_Integer(counter < new LSL_Integer(llGetInventoryNumber((int)(7))))))==(bool)(true); counter++)
+                for (counter = new LSL_Integer(0); (bool)((new LSL_Integer(counter < new LSL_Integer(llGetInventoryNumber(7)))))==true; counter++)
                 {
                     
                     opensim_reserved_CheckForCoopTermination();
                     // The notecard must match gNotecard exactly.
-                    if ((bool)((new LSL_Integer((new LSL_String(llGetInventoryName((int)(7),(int)(counter))) == new LSL_String(gNotecard))))))
+                    if ((bool)((new LSL_Integer((new LSL_String(llGetInventoryName(7,(int)(counter))) == new LSL_String(gNotecard))))))
                     {
                         gLine = new LSL_Integer(0);
-                        dataserver_key = (LSL_Key)llGetNotecardLine((string)(gNotecard),(int)(new LSL_Integer(0)));
+                        dataserver_key = llGetNotecardLine((string)(gNotecard),(int)(new LSL_Integer(0)));
                         // Returns without use_defaults, since the dataserver handler reads the
                         // rest of the notecard and restores the text at its end.
                         return;
@@ -116,7 +116,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             opensim_reserved_CheckForCoopTermination();
             llSetText((string)(new LSL_String("Starting up")),new LSL_Vector(new LSL_Integer(1),new LSL_Integer(1),new LSL_Integer(1)),(double)(new LSL_Integer(1)));
             // The default seat is set before the notecard is read; an offset line sets it again.
-            llSitTarget((LSL_Vector)(offset),(LSL_Rotation)(ScriptBaseClass.ZERO_ROTATION));
+            llSitTarget(offset,ScriptBaseClass.ZERO_ROTATION);
             init();
         }
 
@@ -156,7 +156,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                 // pose.
                 if ((bool)((new LSL_Integer(avatar != "00000000-0000-0000-0000-000000000000")))) {
                     hide();
-                    llRequestPermissions((string)(avatar),(int)(16));
+                    llRequestPermissions((string)(avatar),16);
                 } else {
                     // The animation is stopped only if some avatar has granted permissions.
                     if ((bool)((new LSL_Integer(llGetPermissionsKey() != "00000000-0000-0000-0000-000000000000")))) llStopAnimation((string)(ANIMATION));
@@ -185,7 +185,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                 llStartAnimation((string)(ANIMATION));
                 // Saves the current alpha before zeroing it so standing up restores it. If the
                 // object was already hidden, full opacity is restored instead.
-                if ((bool)((new LSL_Integer(visible == ScriptBaseClass.TRUE)))) base_alpha = (LSL_Float)llGetAlpha(-(1)); else base_alpha = new LSL_Float(1);
+                if ((bool)((new LSL_Integer(visible == ScriptBaseClass.TRUE)))) base_alpha = llGetAlpha(-(1)); else base_alpha = new LSL_Float(1);
                 llSetAlpha((double)(new LSL_Float(0)),-(1));
                 llSetText((string)(new LSL_String("")),new LSL_Vector(new LSL_Integer(1),new LSL_Integer(1),new LSL_Integer(1)),(double)(new LSL_Integer(1)));
             }
@@ -199,7 +199,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             // before lowercasing.
             if ((bool)((new LSL_Integer(llStringLength((string)(message)) != new LSL_Integer(4)))))
                 return;
-            message = (LSL_String)llToLower((string)(message));
+            message = llToLower((string)(message));
             if ((bool)((new LSL_Integer(message == new LSL_String("show"))))) {
                 show();
             } else if ((bool)((new LSL_Integer(message == new LSL_String("hide")))))  {
@@ -213,7 +213,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             opensim_reserved_CheckForCoopTermination();
             // Replies to any query but the latest are dropped, so a reload started mid-read cannot
             // mix lines from two passes.
-            if ((bool)((new LSL_Integer(queryid != (LSL_String)dataserver_key)))) return;
+            if ((bool)((new LSL_Integer(queryid != dataserver_key)))) return;
             // This is the end-of-notecard marker from llGetNotecardLine; every other branch
             // requests the next line, so reading stops only here.
             if ((bool)((new LSL_Integer(data != "\n\n\n")))) {
@@ -221,7 +221,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                     if ((bool)((new LSL_Integer(llGetSubString((string)(data),(int)(new LSL_Integer(0)),(int)(new LSL_Integer(5))) == new LSL_String("title:"))))) {
                         // Assumes one space after the colon: "title: Dance" gives "Dance" from
                         // index 7.
-                        TITLE = (LSL_String)llGetSubString((string)(data),(int)(new LSL_Integer(7)),(int)(-(1)));
+                        TITLE = llGetSubString((string)(data),(int)(new LSL_Integer(7)),-(1));
                         next_line();
                     } else if ((bool)((new LSL_Integer(llGetSubString((string)(data),(int)(new LSL_Integer(0)),(int)(new LSL_Integer(6))) == new LSL_String("offset:"))))) {
                         LSL_Integer length = new LSL_Integer(llStringLength((string)(data)));
@@ -230,15 +230,15 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                         if ((bool)((new LSL_Integer(new LSL_Integer(llGetSubString((string)(data),(int)(new LSL_Integer(8)),(int)(new LSL_Integer(8))) != new LSL_String("<")) | new LSL_Integer(llGetSubString((string)(data),(int)((new LSL_Integer(length - new LSL_Integer(1)))),(int)(length)) != new LSL_String(">")))))) {
                             llSay((int)(new LSL_Integer(0)),(string)(new LSL_String("Error: The numbers in the offset value lack the '<' and '>' signs. (Should be something like <3,1,6> )")));
                             offset = new LSL_Vector(new LSL_Integer(0),new LSL_Integer(0),new LSL_Float(0.5));
-                        } else offset = (LSL_Vector)llGetSubString((string)(data),(int)(new LSL_Integer(8)),(int)(-(1)));
+                        } else offset = (LSL_Vector)llGetSubString((string)(data),(int)(new LSL_Integer(8)),-(1));
                         // A zero sit target removes the seat, so a zero offset is nudged to a tiny
                         // height to keep the object sittable.
                         if ((bool)((new LSL_Integer(offset == new LSL_Vector(new LSL_Integer(0),new LSL_Integer(0),new LSL_Integer(0)))))) offset = new LSL_Vector(new LSL_Integer(0),new LSL_Integer(0),new LSL_Float(0.01));
-                        llSitTarget((LSL_Vector)(offset),(LSL_Rotation)(ScriptBaseClass.ZERO_ROTATION));
+                        llSitTarget(offset,ScriptBaseClass.ZERO_ROTATION);
                         next_line();
                     } else if ((bool)((new LSL_Integer(llGetSubString((string)(data),(int)(new LSL_Integer(0)),(int)(new LSL_Integer(5))) == new LSL_String("voice:"))))) {
-                        LSL_String voice = (LSL_String)llGetSubString((string)(data),(int)(new LSL_Integer(7)),(int)(-(1)));
-                        voice = (LSL_String)llToLower((string)(voice));
+                        LSL_String voice = llGetSubString((string)(data),(int)(new LSL_Integer(7)),-(1));
+                        voice = llToLower((string)(voice));
                         // Drops any earlier listener first, so reloading the notecard never stacks
                         // listeners.
                         if ((bool)((new LSL_Integer(listenHandle != -(new LSL_Integer(1)))))) {
@@ -249,14 +249,14 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                         if ((bool)((new LSL_Integer(new LSL_Integer(new LSL_Integer(new LSL_Integer(voice != new LSL_String("no")) & new LSL_Integer(voice != new LSL_String("yes"))) & new LSL_Integer(voice != new LSL_String("true"))) & new LSL_Integer(voice != new LSL_String("false")))))) use_voice = ScriptBaseClass.FALSE; else {
                             if ((bool)((new LSL_Integer(new LSL_Integer(voice == new LSL_String("no")) | new LSL_Integer(voice == new LSL_String("false")))))) use_voice = ScriptBaseClass.FALSE; else {
                                 use_voice = ScriptBaseClass.TRUE;
-                                listenHandle = (LSL_Integer)llListen((int)(new LSL_Integer(1)),(string)(new LSL_String("")),(string)(new LSL_String("")),(string)(new LSL_String("")));
+                                listenHandle = llListen((int)(new LSL_Integer(1)),(string)(new LSL_String("")),(string)(new LSL_String("")),(string)(new LSL_String("")));
                             }
                         }
                         next_line();
                     } else if ((bool)((new LSL_Integer(llGetSubString((string)(data),(int)(new LSL_Integer(0)),(int)(new LSL_Integer(10))) == new LSL_String("sit_button:"))))) {
                         // Same single-space rule: the text starts at index 12, after "sit_button:
                         // ".
-                        llSetSitText((string)(llGetSubString((string)(data),(int)(new LSL_Integer(12)),(int)(-(1)))));
+                        llSetSitText((string)(llGetSubString((string)(data),(int)(new LSL_Integer(12)),-(1))));
                         next_line();
                     } else next_line();
                 } else next_line();

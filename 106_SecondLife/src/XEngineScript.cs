@@ -20,7 +20,7 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             // Blue label at full opacity. The newline puts "click" on its own line.
-            this.llSetText((string)new LSL_String("Elements and compounds\nclick"),new Vector3((double)(double)new LSL_Integer(0),(double)new LSL_Integer(0),(double)new LSL_Integer(1)),(double)new LSL_Integer(1))
+            this.llSetText((string)new LSL_String("Elements and compounds\nclick"),new Vector3((double)new LSL_Integer(0),(double)new LSL_Integer(0),(double)new LSL_Integer(1)),(double)new LSL_Integer(1))
                                                     ;
             // 18 is PRIM_COLOR and -1 is ALL_SIDES, so every face of link 1 turns white with alpha
             // 0, hiding the object while its label still shows.
@@ -44,7 +44,7 @@ namespace SecondLife
             this.llSetTimerEvent((double)te)
                                       ;
             // An empty string removes the floating label while the object is visible.
-            this.llSetText((string)new LSL_String(""),new Vector3((double)(double)new LSL_Integer(0),(double)new LSL_Integer(0),(double)new LSL_Integer(1)),(double)new LSL_Integer(1))
+            this.llSetText((string)new LSL_String(""),new Vector3((double)new LSL_Integer(0),(double)new LSL_Integer(0),(double)new LSL_Integer(1)),(double)new LSL_Integer(1))
                                                     ;
             // Same colour as at rest, but alpha 1 makes every face fully opaque.
             this.llSetLinkPrimitiveParamsFast((int)new LSL_Integer(1),new list(18,-1,new Vector3((double)new

@@ -92,7 +92,7 @@ namespace OpenSim.Region.ScriptEngine.XEngine
 
         void NewInstance()
         {
-            m_script = Activator.CreateInstance(m_type, (WaitHandle)m_stop);
+            m_script = Activator.CreateInstance(m_type, m_stop);
             ((ScriptBaseClass)m_script).Host = this;
         }
 

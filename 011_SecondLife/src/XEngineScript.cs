@@ -1,7 +1,6 @@
 using Vector3 = OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3;
 using OpenSim.Region.ScriptEngine.Shared;
 using OpenSim.Region.ScriptEngine.Shared.Api.Runtime;
-using Double = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat;
 using Float = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat;
 using Integer = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger;
 using String = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLString;
@@ -20,7 +19,7 @@ namespace SecondLife
         public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSleepHandle)
         {
             this.Destination = new String("Chimica");
-            this.LandingPoint = new Vector3(new Double(208.000000), new Double(129.000000), new Double(26.000000));
+            this.LandingPoint = new Vector3(new Float(208.000000), new Float(129.000000), new Float(26.000000));
             this.LookAt = new Vector3(new Integer(1), new Integer(1), new Integer(1));
             this.fltText = new String("Chimica");
             this.oldavatar = new String("");
@@ -53,7 +52,7 @@ namespace SecondLife
         public void default_event_state_entry()
         {
             this.opensim_reserved_CheckForCoopTermination();
-            this.llSetText(this.fltText, new Vector3(new Integer(1), new Integer(1), new Integer(1)), new Double(1.000000));
+            this.llSetText(this.fltText, new Vector3(new Integer(1), new Integer(1), new Integer(1)), new Float(1.000000));
         } // default_event_state_entry ()
         
 #line default

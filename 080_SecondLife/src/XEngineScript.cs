@@ -33,12 +33,12 @@ public partial class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptB
      private void reset()
      {
          opensim_reserved_CheckForCoopTermination();
-         LSL_Vector nullPos = new LSL_Vector((double)new LSL_Float(0.0f), (double)new LSL_Float(0.0f), (double)new LSL_Float(0.0f));
+         LSL_Vector sitPos = new LSL_Vector((double)new LSL_Float(0.0f), (double)new LSL_Float(0.0f), (double)new LSL_Float(0.0f));
          // Sit target offsets are in the object's own frame, so the region offset to the target is
          // rotated by the inverse of the object's rotation. Example: unrotated object at (70, 214,
          // 20) gives an offset of (6, 0, 2).
-         nullPos = (targetPos - llGetPos())*(ScriptBaseClass.ZERO_ROTATION/llGetRot());
-         llSitTarget(nullPos, ScriptBaseClass.ZERO_ROTATION);
+         sitPos = (targetPos - llGetPos())*(ScriptBaseClass.ZERO_ROTATION/llGetRot());
+         llSitTarget(sitPos, ScriptBaseClass.ZERO_ROTATION);
          llSetSitText((LSL_String)@"Teleport");
          llSetText(fltText, new LSL_Vector((double)new LSL_Integer(1), (double)new LSL_Integer(1), (double)new LSL_Integer(1))
              , (double)new LSL_Integer(1));

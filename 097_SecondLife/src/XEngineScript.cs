@@ -6,8 +6,6 @@ using Integer = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger;
 using Key = OpenSim.Region.ScriptEngine.Shared.LSL_Types.key;
 using Vector3 = OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3;
 using Float = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat;
-using Executed = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger;
-using State = OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger;
 using LSLList = OpenSim.Region.ScriptEngine.Shared.LSL_Types.list;
 
 namespace SecondLife { 

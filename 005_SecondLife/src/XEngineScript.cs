@@ -38,11 +38,11 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
     {
         opensim_reserved_CheckForCoopTermination();
         // 0x0080 is an owner change and 0x0100 a region change.
-        if (((change & 0x0080) != 0))
+        if (((change & CHANGED_OWNER) != 0))
         {
             llResetScript();
         }
-        else if (((change & 0x0100) != 0))
+        else if (((change & CHANGED_REGION) != 0))
         {
             llResetScript();
         }

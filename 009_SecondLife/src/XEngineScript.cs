@@ -35,13 +35,13 @@ namespace SecondLife
         {
             this.opensim_reserved_CheckForCoopTermination();
 			// Either of these two change bits resets the script; other change flags are ignored.
-			if(0<((change) & (LSL_Types.LSLInteger)128))
+			if(0<((change) & CHANGED_OWNER))
 			{
 				this.llResetScript();
 			}
 			else
 			{
-				if(0<((change) & (new LSL_Types.LSLInteger(256))))
+				if(0<((change) & CHANGED_REGION))
 				{
 					this.llResetScript();
 				}

@@ -41,9 +41,9 @@ namespace SecondLife
         {
             this.opensim_reserved_CheckForCoopTermination();
             // Bit 128 is an owner change and bit 256 a region change; either resets the script.
-            if((change & new Integer(128))) this.llResetScript(); else 
+            if((change & CHANGED_OWNER)) this.llResetScript(); else 
             {
-                if((change & new Integer(256))) this.llResetScript();
+                if((change & CHANGED_REGION)) this.llResetScript();
             }
         } // default_event_changed ()
         

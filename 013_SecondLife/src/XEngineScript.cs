@@ -34,12 +34,12 @@ namespace SecondLife
 			opensim_reserved_CheckForCoopTermination();
 			// 0x80 is CHANGED_OWNER and 0x100 is CHANGED_REGION; a reset reruns state_entry and
 			// forgets the last visitor.
-			if ((bool)(change & new LSLInteger(0x00000080)))
+			if ((bool)(change & CHANGED_OWNER))
 			{
 				llResetScript();
 			}
 			else
-				if ((bool)(change & new LSLInteger(0x00000100)))
+				if ((bool)(change & CHANGED_REGION))
 				{
 					llResetScript();
 				}

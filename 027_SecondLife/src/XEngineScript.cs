@@ -62,14 +62,14 @@ namespace SecondLife
         private void hide_me()
         {
             opensim_reserved_CheckForCoopTermination();
-            base.llSetAlpha((double)new LSL_Types.LSLFloat(0), -1);
+            base.llSetAlpha((double)new LSL_Types.LSLFloat(0), ALL_SIDES);
             base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat(0));
         }
 
         private void show_me()
         {
             opensim_reserved_CheckForCoopTermination();
-            base.llSetAlpha((double)new LSL_Types.LSLFloat(1), -1);
+            base.llSetAlpha((double)new LSL_Types.LSLFloat(1), ALL_SIDES);
             set_text();
         }
 
@@ -98,15 +98,15 @@ namespace SecondLife
             if (msg == (string)new LSL_Types.LSLString("hide"))
             {
                 hide_me();
-                // -1 is LINK_SET, which includes this prim, so link_message here runs the same
+                // LINK_SET includes this prim, so link_message here runs the same
                 // hide again with no further effect. link_message never relays, so messages cannot
                 // loop.
-                base.llMessageLinked(-1, (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("hide"), "00000000-0000-0000-0000-000000000000");
+                base.llMessageLinked(LINK_SET, (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("hide"), "00000000-0000-0000-0000-000000000000");
             }
             else if (msg == (string)new LSL_Types.LSLString("show"))
             {
                 show_me();
-                base.llMessageLinked(-1, (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("show"), "00000000-0000-0000-0000-000000000000");
+                base.llMessageLinked(LINK_SET, (int)new LSL_Types.LSLInteger(0), (string)new LSL_Types.LSLString("show"), "00000000-0000-0000-0000-000000000000");
             }
         }
 
@@ -114,12 +114,12 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             // 32 is CHANGED_LINK, raised when an avatar sits or stands.
-            if ((bool)(change & (LSL_Types.LSLInteger)32))
+            if ((bool)(change & CHANGED_LINK))
             {
                 // llAvatarOnSitTarget only reports a sitter because state_entry set a non-zero sit
                 // target.
                 if ((base.llAvatarOnSitTarget() != "00000000-0000-0000-0000-000000000000"))
-                    base.llRequestPermissions((string)base.llAvatarOnSitTarget(), 16);
+                    base.llRequestPermissions((string)base.llAvatarOnSitTarget(), PERMISSION_TRIGGER_ANIMATION);
                 else
                 {
                     LSL_Types.LSLInteger perm;
@@ -127,9 +127,9 @@ namespace SecondLife
                     perm = base.llGetPermissions();
                     // Stops the animation only if trigger permission is still held and one was
                     // actually started.
-                    if ((bool)(perm & (LSL_Types.LSLInteger)16) & base.llStringLength((string)animation) > new LSL_Types.LSLInteger(0))
+                    if ((bool)(perm & PERMISSION_TRIGGER_ANIMATION) & base.llStringLength((string)animation) > new LSL_Types.LSLInteger(0))
                         base.llStopAnimation((string)animation);
-                    base.llSetAlpha((double)new LSL_Types.LSLFloat(1), -1);
+                    base.llSetAlpha((double)new LSL_Types.LSLFloat(1), ALL_SIDES);
                     set_text();
                     // Cleared so a later stand without a new sit cannot stop a stale animation.
                     animation = new LSL_Types.LSLString("");
@@ -140,16 +140,16 @@ namespace SecondLife
         public void default_event_run_time_permissions(LSL_Types.LSLInteger perm)
         {
             opensim_reserved_CheckForCoopTermination();
-            if ((bool)(perm & (LSL_Types.LSLInteger)16))
+            if ((bool)(perm & PERMISSION_TRIGGER_ANIMATION))
             {
                 // The default "sit" pose is stopped first, or it would keep blending with the
                 // stored animation.
                 base.llStopAnimation((string)new LSL_Types.LSLString("sit"));
                 // 20 is INVENTORY_ANIMATION; only the first animation in the object's inventory is
                 // ever played.
-                animation = base.llGetInventoryName(20, (int)new LSL_Types.LSLInteger(0));
+                animation = base.llGetInventoryName(INVENTORY_ANIMATION, (int)new LSL_Types.LSLInteger(0));
                 base.llStartAnimation((string)animation);
-                base.llSetAlpha((double)new LSL_Types.LSLFloat(0), -1);
+                base.llSetAlpha((double)new LSL_Types.LSLFloat(0), ALL_SIDES);
                 base.llSetText((string)new LSL_Types.LSLString(""), new LSL_Types.Vector3((double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0), (double)new LSL_Types.LSLInteger(0)), (double)new LSL_Types.LSLFloat(0));
             }
         }

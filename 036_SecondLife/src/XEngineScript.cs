@@ -66,7 +66,7 @@ namespace SecondLife
                 state("silent");
             }
 
-            soundCount = base.llGetInventoryNumber(1);
+            soundCount = base.llGetInventoryNumber(INVENTORY_SOUND);
             if (soundCount <= new LSL_Types.LSLInteger(0))
             {
                 state("default");
@@ -74,7 +74,7 @@ namespace SecondLife
 
             // llFrand(soundCount) is below soundCount, so the floored index stays in
             // 0..soundCount-1.
-            soundName = base.llGetInventoryName(1, (int)base.llFloor((double)base.llFrand((double)soundCount)));
+            soundName = base.llGetInventoryName(INVENTORY_SOUND, (int)base.llFloor((double)base.llFrand((double)soundCount)));
             if (soundName != (string)new LSL_Types.LSLString(""))
             {
                 base.llPlaySound((string)soundName, (double)LOUDNESS);

@@ -16,7 +16,7 @@ namespace SecondLife
 			// Lets the engine stop the script before anything is given.
 			opensim_reserved_CheckForCoopTermination();
 			// Type 7 is notecard; only detected toucher 0 receives it, however many touched.
-			llGiveInventory(llDetectedKey(0), llGetInventoryName(7, 0));
+			llGiveInventory(llDetectedKey(0), llGetInventoryName(INVENTORY_NOTECARD, 0));
 		} // end touch_start
 	} // end class
 } // end namespace

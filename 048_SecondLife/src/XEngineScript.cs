@@ -26,7 +26,7 @@ namespace SecondLife
             llSetText(new LSL_String("Touch for ") + llGetObjectName() + new LSL_String(".\n \n \n \n \n "), new LSL_Vector((LSL_Integer)(1), (LSL_Float)(.5), (LSL_Integer)(0)), (LSL_Float)(1.000000));
             LSL_List targets = new LSL_List();
             LSL_String name = new LSL_String("");
-            LSL_Integer lint_contnumber = llGetInventoryNumber((LSL_Integer)(-1));
+            LSL_Integer lint_contnumber = llGetInventoryNumber(INVENTORY_ALL);
             LSL_String lstr_text = llGetObjectName() + new LSL_String(" is unpacking...\n");
             LSL_Integer lint_n = (LSL_Integer)(0);
             // Only the first detected toucher receives the folder, even when several touch in the
@@ -36,10 +36,10 @@ namespace SecondLife
             while (lint_n < lint_contnumber)
             {
                 opensim_reserved_CheckForCoopTermination();
-                name = llGetInventoryName((LSL_Integer)(-1), lint_n);
+                name = llGetInventoryName(INVENTORY_ALL, lint_n);
                 // Mask 1 selects the owner's permissions and 32768 is the copy bit. Items without
                 // it are named in public chat on channel 0 and left out.
-                if ((llGetInventoryPermMask(name, 1) & (LSL_Integer)(32768)))
+                if ((llGetInventoryPermMask(name, MASK_OWNER) & PERM_COPY))
                 {
                     targets += name;
                 }

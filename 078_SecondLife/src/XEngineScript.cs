@@ -22,7 +22,7 @@ namespace SecondLife
                     // Type 6 is object inventory, and index 0 takes the first such item. The 1.15
                     // offset is along the region's vertical axis. The final 0 is the start
                     // parameter handed to the new object.
-                    llRezObject((string) llGetInventoryName(6, 0), llGetPos() + new Vector3((double)new LSLInteger(0), (double)new LSLFloat(1.15), (double)new LSLInteger(0)), ZERO_VECTOR, ZERO_ROTATION, (int) new LSLInteger(0))       ;
+                    llRezObject((string) llGetInventoryName(INVENTORY_OBJECT, 0), llGetPos() + new Vector3((double)new LSLInteger(0), (double)new LSLFloat(1.15), (double)new LSLInteger(0)), ZERO_VECTOR, ZERO_ROTATION, (int) new LSLInteger(0))       ;
                 
                 
                 }

@@ -282,10 +282,10 @@ namespace SecondLife
 		public void configure_event_changed (LSLInteger change )
 		{
 
-			if ((change & 0x04) != 0)
+			if ((change & CHANGED_SHAPE) != 0)
 			{ // shape
 				update();
-			} else if ((change & 0x08) != 0) { // scale
+			} else if ((change & CHANGED_SCALE) != 0) { // scale
 				LSLFloat d = getDiameter();
 				if (d > 2.5)
 					torus_radius = d;

@@ -12,7 +12,7 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
     {
         opensim_reserved_CheckForCoopTermination();
         // Flag 16 is LSL's STATUS_PHANTOM, so the object stops being solid.
-        llSetStatus(16, (int)TRUE);
+        llSetStatus(STATUS_PHANTOM, (int)TRUE);
         llSetTexture("lit_texture", -1);
         // Channel 0 is public chat; each listen passes only messages that exactly match its word.
         llListen(0, "", "", "blow");

@@ -85,18 +85,18 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
             
             opensim_reserved_CheckForCoopTermination();
             // With no animation in inventory, the built-in "sit" is used instead.
-            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber(20) == new LSL_Integer(0)))))) {
+            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber(INVENTORY_ANIMATION) == new LSL_Integer(0)))))) {
                 llWhisper(0,(string)(new LSL_String("Error: No animation found. Cannot pose.")));
                 ANIMATION = new LSL_String("sit");
-            } else ANIMATION = llGetInventoryName(20,0);
-            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber(7) != new LSL_Integer(0)))))) {
+            } else ANIMATION = llGetInventoryName(INVENTORY_ANIMATION,0);
+            if ((bool)((new LSL_Integer(new LSL_Integer(llGetInventoryNumber(INVENTORY_NOTECARD) != new LSL_Integer(0)))))) {
                 LSL_Integer counter = new LSL_Integer();
-                for (counter = new LSL_Integer(0); (bool)((new LSL_Integer(counter < new LSL_Integer(llGetInventoryNumber(7)))))==true; counter++)
+                for (counter = new LSL_Integer(0); (bool)((new LSL_Integer(counter < new LSL_Integer(llGetInventoryNumber(INVENTORY_NOTECARD)))))==true; counter++)
                 {
                     
                     opensim_reserved_CheckForCoopTermination();
                     // The notecard must match gNotecard exactly.
-                    if ((bool)((new LSL_Integer((new LSL_String(llGetInventoryName(7,(int)(counter))) == new LSL_String(gNotecard))))))
+                    if ((bool)((new LSL_Integer((new LSL_String(llGetInventoryName(INVENTORY_NOTECARD,(int)(counter))) == new LSL_String(gNotecard))))))
                     {
                         gLine = new LSL_Integer(0);
                         dataserver_key = llGetNotecardLine((string)(gNotecard),(int)(new LSL_Integer(0)));
@@ -150,13 +150,13 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
         {
             
             opensim_reserved_CheckForCoopTermination();
-            if ((bool)((change & (LSL_Integer)32))) {
+            if ((bool)((change & CHANGED_LINK))) {
                 avatar = llAvatarOnSitTarget();
                 // Any non-null key means someone is seated; the object hides and asks to run the
                 // pose.
                 if ((bool)((new LSL_Integer(avatar != "00000000-0000-0000-0000-000000000000")))) {
                     hide();
-                    llRequestPermissions((string)(avatar),16);
+                    llRequestPermissions((string)(avatar),PERMISSION_TRIGGER_ANIMATION);
                 } else {
                     // The animation is stopped only if some avatar has granted permissions.
                     if ((bool)((new LSL_Integer(llGetPermissionsKey() != "00000000-0000-0000-0000-000000000000")))) llStopAnimation((string)(ANIMATION));
@@ -168,7 +168,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
                     }
                 }
             }
-            if ((bool)((change & (LSL_Integer)1))) {
+            if ((bool)((change & CHANGED_INVENTORY))) {
                 // Inventory changed, so the animation and configuration are read again from the
                 // start.
                 llSetText((string)(new LSL_String("Reloading configuration...")),new LSL_Vector(new LSL_Integer(1),new LSL_Integer(1),new LSL_Integer(1)),(double)(new LSL_Integer(1)));
@@ -180,7 +180,7 @@ public XEngineScript(System.Threading.WaitHandle coopSleepHandle) : base(coopSle
         {
             
             opensim_reserved_CheckForCoopTermination();
-            if ((bool)((new LSL_Integer(perm == (LSL_Integer)16)))) {
+            if ((bool)((new LSL_Integer(perm == PERMISSION_TRIGGER_ANIMATION)))) {
                 llStopAnimation((string)(new LSL_String("sit")));
                 llStartAnimation((string)(ANIMATION));
                 // Saves the current alpha before zeroing it so standing up restores it. If the

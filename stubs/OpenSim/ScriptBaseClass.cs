@@ -24,6 +24,7 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public const double PI = Math.PI;
         public const double TWO_PI = 2 * Math.PI;
         public const double DEG_TO_RAD = Math.PI / 180;
+        public const double PI_BY_TWO = Math.PI / 2;
 
         public static readonly LSL_Integer ALL_SIDES = -1;
         public static readonly LSL_Integer LINK_SET = -1;
@@ -33,14 +34,21 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public static readonly LSL_Integer SMOOTH = 16;
         public static readonly LSL_Integer PERMISSION_TRIGGER_ANIMATION = 16;
         public static readonly LSL_Integer CHANGED_INVENTORY = 1;
+        public static readonly LSL_Integer CHANGED_SHAPE = 4;
+        public static readonly LSL_Integer CHANGED_SCALE = 8;
         public static readonly LSL_Integer CHANGED_LINK = 32;
         public static readonly LSL_Integer CHANGED_OWNER = 128;
+        public static readonly LSL_Integer CHANGED_REGION = 256;
 
         public static readonly LSL_Integer INVENTORY_ALL = -1;
         public static readonly LSL_Integer INVENTORY_TEXTURE = 0;
+        public static readonly LSL_Integer INVENTORY_SOUND = 1;
         public static readonly LSL_Integer INVENTORY_OBJECT = 6;
         public static readonly LSL_Integer INVENTORY_NOTECARD = 7;
         public static readonly LSL_Integer INVENTORY_ANIMATION = 20;
+        public static readonly LSL_Integer MASK_OWNER = 1;
+        public static readonly LSL_Integer PERM_COPY = 32768;
+        public static readonly LSL_Integer STATUS_PHANTOM = 16;
 
         public static readonly LSL_Integer PRIM_POINT_LIGHT = 23;
 

@@ -65,7 +65,7 @@ public class XEngineScript : XEngineScriptBase
             // The keyword is overwritten by the key, so later calls keep that key.
             if(target == "owner") target = llGetOwner();
             if(target == "self") target = (LSLString)(string)llGetKey();
-            if((bool)glow)flags += 0x100;
+            if((bool)glow)flags += PSYS_PART_EMISSIVE_MASK;
             if((bool)bounce)flags += PSYS_PART_BOUNCE_MASK;
             if((bool)interpColor)flags += PSYS_PART_INTERP_COLOR_MASK;
             if((bool)interpSize)flags += PSYS_PART_INTERP_SCALE_MASK;

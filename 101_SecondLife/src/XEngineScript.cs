@@ -33,28 +33,28 @@ namespace SecondLife
 			LSL_Types.LSLInteger followSource = new LSL_Types.LSLInteger(0);
 			LSL_Types.LSLInteger followVel = new LSL_Types.LSLInteger(1);
 			LSL_Types.LSLInteger wind = new LSL_Types.LSLInteger(0);
-			LSL_Types.LSLInteger particleMode = new LSL_Types.LSLInteger(8);
+			LSL_Types.LSLInteger particleMode = PSYS_SRC_PATTERN_ANGLE_CONE;
 			LSL_Types.LSLString target = new LSL_Types.LSLString("self");
 			LSL_Types.LSLFloat partAge = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(3);
-			LSL_Types.LSLFloat destRadius = new LSL_Types.LSLFloat(0.5);
-			LSL_Types.LSLFloat angleCone = new LSL_Types.LSLFloat(0.25);
+			LSL_Types.LSLFloat maxSpeed = new LSL_Types.LSLFloat(0.5);
+			LSL_Types.LSLFloat minSpeed = new LSL_Types.LSLFloat(0.25);
 			LSL_Types.LSLString particleImage = new LSL_Types.LSLString("water_particle_04");
-			// Start and end scale match, as do the colours, so the interpolation bits leave them
+			// Start and end alpha match, as do the colours, so the interpolation bits leave them
 			// constant.
-			LSL_Types.LSLFloat startScale = new LSL_Types.LSLFloat(0.7);
-			LSL_Types.LSLFloat endScale = new LSL_Types.LSLFloat( 0.7);
+			LSL_Types.LSLFloat startAlpha = new LSL_Types.LSLFloat(0.7);
+			LSL_Types.LSLFloat endAlpha = new LSL_Types.LSLFloat( 0.7);
 			LSL_Types.Vector3 startColor = new LSL_Types.Vector3(new LSL_Types.LSLInteger(1), new LSL_Types.LSLInteger(1), new LSL_Types.LSLInteger(1));
 			LSL_Types.Vector3 endColor = new LSL_Types.Vector3(new LSL_Types.LSLInteger(1), new LSL_Types.LSLInteger(1), new LSL_Types.LSLInteger(1));
-			LSL_Types.Vector3 dirOmega = new LSL_Types.Vector3(new LSL_Types.LSLFloat(0.3), new LSL_Types.LSLFloat(0.3), new LSL_Types.LSLFloat(0.1));
-			LSL_Types.Vector3 velMinMax = new LSL_Types.Vector3(new LSL_Types.LSLFloat(1.1), new LSL_Types.LSLFloat(1.1), new LSL_Types.LSLFloat(0.1));
+			LSL_Types.Vector3 startScale = new LSL_Types.Vector3(new LSL_Types.LSLFloat(0.3), new LSL_Types.LSLFloat(0.3), new LSL_Types.LSLFloat(0.1));
+			LSL_Types.Vector3 endScale = new LSL_Types.Vector3(new LSL_Types.LSLFloat(1.1), new LSL_Types.LSLFloat(1.1), new LSL_Types.LSLFloat(0.1));
 			LSL_Types.Vector3 acceleration = new LSL_Types.Vector3(new LSL_Types.LSLInteger(0), new LSL_Types.LSLInteger(0), new LSL_Types.LSLInteger(16));
-			LSL_Types.LSLFloat speed = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(0);
+			LSL_Types.LSLFloat life = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(0);
 			LSL_Types.LSLInteger count = new LSL_Types.LSLInteger(3);
 			LSL_Types.LSLFloat burstRate = new LSL_Types.LSLFloat(0.0001);
 			LSL_Types.LSLFloat burstRadius = new LSL_Types.LSLFloat(0.001);
-			LSL_Types.LSLFloat burstPartAge = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(1);
-			LSL_Types.LSLFloat partLifeTime = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(1);
-			LSL_Types.Vector3 outerAngle = new LSL_Types.Vector3(new LSL_Types.LSLInteger(0), new LSL_Types.LSLInteger(0), new LSL_Types.LSLInteger(0));
+			LSL_Types.LSLFloat outerAngle = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(1);
+			LSL_Types.LSLFloat innerAngle = (LSL_Types.LSLFloat)new LSL_Types.LSLInteger(1);
+			LSL_Types.Vector3 omega = new LSL_Types.Vector3(new LSL_Types.LSLInteger(0), new LSL_Types.LSLInteger(0), new LSL_Types.LSLInteger(0));
 			// Each enabled option ORs in one bit, so the order of the checks below does not
 			// matter. With the current settings the result is 256|1|2|32|64 = 355.
 			LSL_Types.LSLInteger pflags = new LSL_Types.LSLInteger(0);
@@ -62,17 +62,17 @@ namespace SecondLife
 			// passed on unchanged.
 			if(target == new LSL_Types.LSLString("owner")) target = llGetOwner();
 			if(target == new LSL_Types.LSLString("self")) target = llGetKey();
-			if(glow == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 256 ) | pflags);
-			if(bounce == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 4 ) | pflags);
-			if(interpColor == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 1 ) | pflags);
-			if(interpSize == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 2 ) | pflags);
-			if(wind == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 8 ) | pflags);
-			if(followSource == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 16 ) | pflags);
-			if(followVel == new LSL_Types.LSLInteger(1)) pflags = (( (LSL_Types.LSLInteger) 32 ) | pflags);
-			if(target != new LSL_Types.LSLString("")) pflags = (( (LSL_Types.LSLInteger) 64 ) | pflags);
+			if(glow == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_EMISSIVE_MASK | pflags);
+			if(bounce == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_BOUNCE_MASK | pflags);
+			if(interpColor == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_INTERP_COLOR_MASK | pflags);
+			if(interpSize == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_INTERP_SCALE_MASK | pflags);
+			if(wind == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_WIND_MASK | pflags);
+			if(followSource == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_FOLLOW_SRC_MASK | pflags);
+			if(followVel == new LSL_Types.LSLInteger(1)) pflags = (PSYS_PART_FOLLOW_VELOCITY_MASK | pflags);
+			if(target != new LSL_Types.LSLString("")) pflags = (PSYS_PART_TARGET_POS_MASK | pflags);
 			// The list alternates a numeric rule code and its value, so adding or removing an
 			// entry must keep every code paired with its value.
-			llParticleSystem( new LSL_Types.list( 7 , partAge , 0 , pflags , 1 , startColor , 3 , endColor , 5 , dirOmega , 6 , velMinMax , 9 , particleMode , 13 , burstRate , 8 , acceleration , 15 , count , 16 , burstRadius , 17 , angleCone , 18 , destRadius , 20 , target , 10 , partLifeTime , 11 , burstPartAge , 21 , outerAngle , 19 , speed , 12 , particleImage , 2 , startScale , 4 , endScale ));
+			llParticleSystem( new LSL_Types.list( PSYS_PART_MAX_AGE , partAge , PSYS_PART_FLAGS , pflags , PSYS_PART_START_COLOR , startColor , PSYS_PART_END_COLOR , endColor , PSYS_PART_START_SCALE , startScale , PSYS_PART_END_SCALE , endScale , PSYS_SRC_PATTERN , particleMode , PSYS_SRC_BURST_RATE , burstRate , PSYS_SRC_ACCEL , acceleration , PSYS_SRC_BURST_PART_COUNT , count , PSYS_SRC_BURST_RADIUS , burstRadius , PSYS_SRC_BURST_SPEED_MIN , minSpeed , PSYS_SRC_BURST_SPEED_MAX , maxSpeed , PSYS_SRC_TARGET_KEY , target , PSYS_SRC_INNERANGLE , innerAngle , PSYS_SRC_OUTERANGLE , outerAngle , PSYS_SRC_OMEGA , omega , PSYS_SRC_MAX_AGE , life , PSYS_SRC_TEXTURE , particleImage , PSYS_PART_START_ALPHA , startAlpha , PSYS_PART_END_ALPHA , endAlpha ));
 		}
 	}
 }

@@ -84,6 +84,7 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public static readonly LSL_Integer PSYS_PART_TARGET_POS_MASK = 64;
         public static readonly LSL_Integer PSYS_PART_EMISSIVE_MASK = 256;
         public static readonly LSL_Integer PSYS_SRC_PATTERN_DROP = 1;
+        public static readonly LSL_Integer PSYS_SRC_PATTERN_EXPLODE = 2;
         public static readonly LSL_Integer PSYS_SRC_PATTERN_ANGLE_CONE = 8;
 
         /// <summary>The host running this script; set right after the script is created.</summary>

@@ -27,7 +27,7 @@ namespace SecondLife
             base.opensim_reserved_CheckForCoopTermination();
             // With the 0.05 step, rad climbs from 0 to 6.30 over 126 ticks, slightly past one
             // turn; the next tick resets it to 0 without advancing.
-            if ((double)rad < (double)new LSLFloat(6.28318530717958))
+            if ((double)rad < TWO_PI)
             {
                 rad += radinc;
             }

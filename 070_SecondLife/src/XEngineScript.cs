@@ -37,26 +37,26 @@ namespace SecondLife
             // The title uses the same vector and final value as every atom label, so only the
             // wording changes across the cycle. "\n" puts the English title on a second line.
             llSetText((LSL_String) "LIVELLI ATOMICI" + "\nAtomic levels", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            // Every link call has the form (link, list(18, -1, vector, value)). Between states
+            // Every link call has the form (link, list(PRIM_COLOR, ALL_SIDES, vector, value)). Between states
             // only the trailing 1 or 0 changes, and each link keeps the same vector in every
             // state. Links 1 and 2 receive 1 everywhere.
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
             // Link 3 is 0 here and in state2, and 1 from state3 through state10.
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 0));
             // Links 4 to 13 share one vector. Among them, the number given 1 equals the atomic
             // number of the state. Here only link 4 is at 1, which is what state1 inherits for
             // hydrogen.
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
         }
 
         /// <summary>
@@ -104,19 +104,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "He " + "\natomic number = 2", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di elio. Ha 2 protoni nel nucleo e 2 elettroni sul primo livello " + "\nche risulta completo. Non ha quindi necessità di formare legami");
             llSay((LSL_Integer) 0, (LSL_String) "This is an Helium atom, It has 2 protons in the nucleus and 2 electrons on the first " + "\nlevel, so it is complete. Helium no needs to form bonds");
         }
@@ -136,19 +136,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "Li " + "\natomic number = 3", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Litio. Ha 3 protoni nel nucleo,2 elettroni sul primo livello e " + "\n1 sul secondo livello. tende a cedere tale elettrone e formare legami ionici");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Lithium atom, It has 3 protons in the nucleus, 2 electrons in the first " + "\nlevel and 1 in the second level. It tends to give away the outest electron to form a ionic " + "\nbond");
         }
@@ -169,19 +169,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "Be " + "\natomic number = 4", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Berillio. Ha 4 protoni nel nucleo, 2 elettroni sul primo " + "\nlivello e 2 sul secondo livello. a formare legami ionici");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Berillium atom, It has 4 protons in the nucleus, 2 electrons in the first " + "\nlevel and 2 in the second level. It tends to form a ionic bond");
         }
@@ -200,19 +200,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "B " + "\natomic number = 5", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Boro. Ha 5 protoni nel nucleo, e 3 elettroni sul livello più " + "\nesterno");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Boron atom, It has 5 protons in the nucleus and 3 electrons in the outest " + "\nlevel");
         }
@@ -231,19 +231,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "C " + "\natomic number = 6", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Carbonio. Ha 6 protoni nel nucleo, e 4 elettroni sul livello " + "\npiù esterno. E' la base chimica della vita");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Carbon atom, It has 6 protons in the nucleus and 4 electrons in the outest " + "\nlevel. It is basic element for life");
         }
@@ -262,19 +262,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "N " + "\natomic number = 7", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Azoto. Ha 7 protoni nel nucleo, e 5 elettroni sul livello " + "\npiù esterno.");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Nitrogen atom, It has 7 protons in the nucleus and 5 electrons in the outest " + "\nlevel.");
         }
@@ -293,19 +293,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "O " + "\natomic number = 8", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Ossigeno. Ha 8 protoni nel nucleo, e 6 elettroni sul livello " + "\npiù esterno. Tende ad attirare su di sè gli eletroni del legame");
             llSay((LSL_Integer) 0, (LSL_String) "This is an Oxygen atom, It has 8 protons in the nucleus and 6 electrons in the outest " + "\nlevel. It tends to attract the bound electrons");
         }
@@ -324,19 +324,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "F " + "\natomic number = 9", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 0));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Fluoro. Ha 9 protoni nel nucleo, e 7 elettroni sul livello " + "\npiù esterno. Tende a formare legami ionici");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Fluorine atom, It has 9 protons in the nucleus and 7 electrons in the outest " + "\nlevel. It tends to form ionic bonds");
         }
@@ -356,19 +356,19 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             llSetText((LSL_String) "Ne " + "\natomic number = 10", new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1);
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
-            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(18, -1, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 1, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 1, (LSL_Float) 0, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 2, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 0), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 3, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 1, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 4, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 5, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 6, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 7, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 8, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 9, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 10, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 11, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 12, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
+            llSetLinkPrimitiveParamsFast((LSL_Integer) 13, new LSL_List(PRIM_COLOR, ALL_SIDES, new LSL_Vector((LSL_Float) 0, (LSL_Float) 0, (LSL_Float) 1), (LSL_Float) 1));
             llSay((LSL_Integer) 0, (LSL_String) "Questo è un atomo di Neon. Ha 10 protoni nel nucleo, e 8 elettroni sul livello " + "\npiù esterno. Ha l'ottetto completo e non forma legami");
             llSay((LSL_Integer) 0, (LSL_String) "This is a Neon atom, It has 10 protons in the nucleus and 8 electrons in the outest " + "\nlevel (complete level). It doesn't form bonds");
         }

@@ -28,7 +28,7 @@ namespace SecondLife {
             opensim_reserved_CheckForCoopTermination ();
             // With radinc at 0.05, 126 ticks carry rad to about 6.30, just past one full turn, and
             // the following tick resets it to zero.
-            if ((rad) < (new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat ((6.28318530717958)))) {
+            if ((rad) < (TWO_PI)) {
                 (rad) += (radinc);
             } else {
                 rad = (global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat)(new global::OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger (0));

@@ -58,7 +58,7 @@ private void rotateDoor(LSL_Types.LSLInteger Open)
         public void closed_event_touch_start(LSL_Types.LSLInteger total_number)
         {
             opensim_reserved_CheckForCoopTermination();
-            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(25, -1, new LSL_Types.LSLFloat(0.1)));
+            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(PRIM_GLOW, ALL_SIDES, new LSL_Types.LSLFloat(0.1)));
             rotateDoor(TRUE);
             // The next touch runs the opposite handler.
             state("open");
@@ -67,7 +67,7 @@ private void rotateDoor(LSL_Types.LSLInteger Open)
         public void open_event_touch_start(LSL_Types.LSLInteger num)
         {
             opensim_reserved_CheckForCoopTermination();
-            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(25, -1, new LSL_Types.LSLFloat(0d)));
+            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(PRIM_GLOW, ALL_SIDES, new LSL_Types.LSLFloat(0d)));
             rotateDoor(FALSE);
             state("closed");
         }

@@ -57,7 +57,7 @@ namespace SecondLife
 
 			// The list holds only 9, PRIM_TYPE, so the result is that shape's parameter list.
 			// Index 0 is the shape code, 2 is the cut, 3 is the hollow and 5 is the hole size.
-			list prims = llGetPrimitiveParams(new list(9));
+			list prims = llGetPrimitiveParams(new list(PRIM_TYPE));
 
 			// This is the hollow value, sent on so the next segment keeps the same hollow.
 			LSLFloat type = llList2Float(prims, 3);
@@ -113,7 +113,7 @@ namespace SecondLife
 			Vector3 newparentpos = new Vector3(0, 0, 0);
 			Vector3 newscale = new Vector3(0, 0, 0);
 			LSLFloat clen = (LSLFloat)0;
-			list prims = llGetPrimitiveParams(new list(9));
+			list prims = llGetPrimitiveParams(new list(PRIM_TYPE));
 			LSLFloat type = llList2Float(prims, 3);
 
 			// Shape code 4 starts the new piece from the curve's cut end. Any other code starts it
@@ -231,19 +231,19 @@ namespace SecondLife
 			if (llList2String(messparts, 0) == (LSLString)"TORUS")
 			{
 				value = new list(new object[]{
-						6,(Vector3)llList2String(messparts, 1),
-						8,(Quaternion)llList2String(messparts, 2),
-						7,(Vector3)llList2String(messparts, 3),
-						9, 4,0, (Vector3)llList2String(messparts, 4),(LSLFloat)llList2String(messparts, 5),
+						PRIM_POSITION,(Vector3)llList2String(messparts, 1),
+						PRIM_ROTATION,(Quaternion)llList2String(messparts, 2),
+						PRIM_SIZE,(Vector3)llList2String(messparts, 3),
+						PRIM_TYPE, 4,0, (Vector3)llList2String(messparts, 4),(LSLFloat)llList2String(messparts, 5),
 							new Vector3(0,0,0),(Vector3)llList2String(messparts, 6),
 							new Vector3(0,0,0), new Vector3(0,1,0), new Vector3(0,0,0),
 						(LSLFloat)1.0, (LSLFloat)0.0, (LSLFloat)0.0 });
 			} else if (llList2String(messparts, 0) == (LSLString)"CYLINDER") {
 				value = new list(new object[]{
-						6,(Vector3)llList2String(messparts, 1),
-						8,(Quaternion)llList2String(messparts, 2),
-						7,(Vector3)llList2String(messparts, 3),
-						9, 1,0,
+						PRIM_POSITION,(Vector3)llList2String(messparts, 1),
+						PRIM_ROTATION,(Quaternion)llList2String(messparts, 2),
+						PRIM_SIZE,(Vector3)llList2String(messparts, 3),
+						PRIM_TYPE, 1,0,
 							new Vector3(0,1,0), (LSLFloat)llList2String(messparts, 4),
 							new Vector3(0,0,0), new Vector3(1,1,0), new Vector3(0,0,0) });
 			} else if (llList2String(messparts, 0) == (LSLString)"DONE") { // Finish up...

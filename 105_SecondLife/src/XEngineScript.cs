@@ -15,7 +15,7 @@ namespace SecondLife
             opensim_reserved_CheckForCoopTermination();
             // 25 is PRIM_GLOW and -1 means all faces; link 1 is the root part, so 0.0 clears its
             // glow.
-            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(new object[]{25, -1, new LSL_Types.LSLFloat(0.0)}));
+            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(new object[]{PRIM_GLOW, ALL_SIDES, new LSL_Types.LSLFloat(0.0)}));
         }
 
         public void default_event_touch_start(LSL_Types.LSLInteger total_number)
@@ -30,7 +30,7 @@ namespace SecondLife
         {
             opensim_reserved_CheckForCoopTermination();
             // Faint glow of 0.05 on every face, applied on entering this state.
-            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(new object[]{25, -1, new LSL_Types.LSLFloat(0.05)}));
+            llSetLinkPrimitiveParamsFast(1, new LSL_Types.list(new object[]{PRIM_GLOW, ALL_SIDES, new LSL_Types.LSLFloat(0.05)}));
         }
 
         public void mystate_event_touch_start(LSL_Types.LSLInteger total_number)

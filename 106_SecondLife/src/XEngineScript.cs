@@ -24,7 +24,7 @@ namespace SecondLife
                                                     ;
             // 18 is PRIM_COLOR and -1 is ALL_SIDES, so every face of link 1 turns white with alpha
             // 0, hiding the object while its label still shows.
-            this.llSetLinkPrimitiveParamsFast((int)new LSL_Integer(1),new list(18,-1,new Vector3((double)new
+            this.llSetLinkPrimitiveParamsFast((int)new LSL_Integer(1),new list(PRIM_COLOR,ALL_SIDES,new Vector3((double)new
                     LSL_Float(1),(double)new LSL_Float(1),(double)new LSL_Float(1)),new LSL_Float(0)))
                                                                         ;
         }
@@ -47,7 +47,7 @@ namespace SecondLife
             this.llSetText((string)new LSL_String(""),new Vector3((double)new LSL_Integer(0),(double)new LSL_Integer(0),(double)new LSL_Integer(1)),(double)new LSL_Integer(1))
                                                     ;
             // Same colour as at rest, but alpha 1 makes every face fully opaque.
-            this.llSetLinkPrimitiveParamsFast((int)new LSL_Integer(1),new list(18,-1,new Vector3((double)new
+            this.llSetLinkPrimitiveParamsFast((int)new LSL_Integer(1),new list(PRIM_COLOR,ALL_SIDES,new Vector3((double)new
                     LSL_Float(1),(double)new LSL_Float(1),(double)new LSL_Float(1)),new LSL_Float(1)))
                                                                         ;
         }

@@ -50,7 +50,13 @@ namespace OpenSim.Region.ScriptEngine.Shared.ScriptBase
         public static readonly LSL_Integer PERM_COPY = 32768;
         public static readonly LSL_Integer STATUS_PHANTOM = 16;
 
+        public static readonly LSL_Integer PRIM_POSITION = 6;
+        public static readonly LSL_Integer PRIM_SIZE = 7;
+        public static readonly LSL_Integer PRIM_ROTATION = 8;
+        public static readonly LSL_Integer PRIM_TYPE = 9;
+        public static readonly LSL_Integer PRIM_COLOR = 18;
         public static readonly LSL_Integer PRIM_POINT_LIGHT = 23;
+        public static readonly LSL_Integer PRIM_GLOW = 25;
 
         public static readonly LSL_Integer PSYS_PART_FLAGS = 0;
         public static readonly LSL_Integer PSYS_PART_START_COLOR = 1;

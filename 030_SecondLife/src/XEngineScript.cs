@@ -31,32 +31,32 @@ namespace SecondLife
             // long run can still be stopped.
             base.opensim_reserved_CheckForCoopTermination();
             object[] parameters = new object[4];
-            // 6 is the position rule and 8 the rotation rule, each followed by its value.
-            parameters[0] = 6;
+            // Each rule is followed by its value.
+            parameters[0] = PRIM_POSITION;
             parameters[1] = base.llGetPos();
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             // The first component is pi / 2, about 1.5708, with the other three left at zero.
             parameters[3] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
             base.llSetLinkPrimitiveParamsFast(combustione, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             // Short pause after the flame is placed and before the atoms move.
             base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.02));
             parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             // The part is given the rotation of the prim running this script.
             parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(carbon, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen1, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(2.1)), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen4, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));
@@ -95,27 +95,27 @@ namespace SecondLife
                 Loop++;
             }
             object[] parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = base.llGetPos();
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             parameters[3] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Quaternion(3.1415927410125732 / (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(2), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0));
             base.llSetLinkPrimitiveParamsFast(combustione, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(0), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(carbon, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(7), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen1, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             parameters = new object[4];
-            parameters[0] = 6;
+            parameters[0] = PRIM_POSITION;
             parameters[1] = new OpenSim.Region.ScriptEngine.Shared.LSL_Types.Vector3((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLInteger(5), (double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0d), (double)(-new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(1.6)));
-            parameters[2] = 8;
+            parameters[2] = PRIM_ROTATION;
             parameters[3] = base.llGetLocalRot();
             base.llSetLinkPrimitiveParamsFast(oxygen4, new OpenSim.Region.ScriptEngine.Shared.LSL_Types.list(parameters));
             base.llSleep((double)new OpenSim.Region.ScriptEngine.Shared.LSL_Types.LSLFloat(0.01));

@@ -30,22 +30,21 @@ namespace SecondLife
         public XEngineScript(WaitHandle coopSleepHandle) : base(coopSleepHandle) {}
 
          /// <summary>
-         /// One animation step driven by Loop. In each parameter list, 6 is position, 7 is size and
-         /// 8 is rotation.
+         /// One animation step driven by Loop.
          /// </summary>
          private void muovi()
            {
             opensim_reserved_CheckForCoopTermination();
-            llSetLinkPrimitiveParamsFast((int)(grafitebase), new LSLList(6, llGetPos(), 8, new Quaternion(PI / (new LSLInteger(2)), new LSLFloat(0.00000000000000e+00), new LSLFloat(0.00000000000000e+00), new LSLInteger(0))));
+            llSetLinkPrimitiveParamsFast((int)(grafitebase), new LSLList(PRIM_POSITION, llGetPos(), PRIM_ROTATION, new Quaternion(PI / (new LSLInteger(2)), new LSLFloat(0.00000000000000e+00), new LSLFloat(0.00000000000000e+00), new LSLInteger(0))));
             llSleep((double)(new LSLFloat(0.02)));
             // Offsets grow linearly with Loop: at step 14 esablu moves to x ≈ 14 × 2.101 × 0.15 ≈
             // 4.41.
-            llSetLinkPrimitiveParamsFast((int)(esablu), new LSLList(6, new Vector3(((LSLFloat)Loop) * new LSLFloat(2.101) * new LSLFloat(0.15), -new LSLFloat(0.3), -new LSLFloat(2.24)), 8, llGetLocalRot()));
-            llSetLinkPrimitiveParamsFast((int)(esagiallo), new LSLList(6, new Vector3(((LSLFloat)Loop) * new LSLFloat(1.55) * new LSLFloat(0.15), new LSLFloat(0.00000000000000e+00), -new LSLFloat(1.24)), 8, llGetLocalRot()));
-            llSetLinkPrimitiveParamsFast((int)(esarosso), new LSLList(6, new Vector3(((LSLFloat)Loop) * new LSLFloat(0.15), -new LSLFloat(0.3), -new LSLFloat(0.24)), 8, llGetLocalRot()));
-            llSetLinkPrimitiveParamsFast((int)(matita), new LSLList(6, new Vector3(((LSLFloat)Loop) * new LSLFloat(0.169) - new LSLFloat(0.60001), new LSLFloat(1.2), -new LSLFloat(1.395)), 8, new Quaternion(new LSLInteger(0), ((LSLFloat)PI) / (new LSLFloat(1.1864)), new LSLInteger(0), new LSLInteger(35))));
+            llSetLinkPrimitiveParamsFast((int)(esablu), new LSLList(PRIM_POSITION, new Vector3(((LSLFloat)Loop) * new LSLFloat(2.101) * new LSLFloat(0.15), -new LSLFloat(0.3), -new LSLFloat(2.24)), PRIM_ROTATION, llGetLocalRot()));
+            llSetLinkPrimitiveParamsFast((int)(esagiallo), new LSLList(PRIM_POSITION, new Vector3(((LSLFloat)Loop) * new LSLFloat(1.55) * new LSLFloat(0.15), new LSLFloat(0.00000000000000e+00), -new LSLFloat(1.24)), PRIM_ROTATION, llGetLocalRot()));
+            llSetLinkPrimitiveParamsFast((int)(esarosso), new LSLList(PRIM_POSITION, new Vector3(((LSLFloat)Loop) * new LSLFloat(0.15), -new LSLFloat(0.3), -new LSLFloat(0.24)), PRIM_ROTATION, llGetLocalRot()));
+            llSetLinkPrimitiveParamsFast((int)(matita), new LSLList(PRIM_POSITION, new Vector3(((LSLFloat)Loop) * new LSLFloat(0.169) - new LSLFloat(0.60001), new LSLFloat(1.2), -new LSLFloat(1.395)), PRIM_ROTATION, new Quaternion(new LSLInteger(0), ((LSLFloat)PI) / (new LSLFloat(1.1864)), new LSLInteger(0), new LSLInteger(35))));
             // The size grows too: at step 14 the z size is 0.06 + 14 × 0.335 = 4.75.
-            llSetLinkPrimitiveParamsFast((int)(grafite), new LSLList(7, new Vector3(new LSLFloat(0.05), new LSLFloat(0.01), new LSLFloat(0.06) + ((LSLFloat)Loop) * new LSLFloat(0.335)), 6, new Vector3(-new LSLFloat(0.82), new LSLFloat(1.2), -new LSLFloat(0.029)), 8, new Quaternion(new LSLInteger(0), -new LSLInteger(35), new LSLInteger(0), new LSLInteger(35))));
+            llSetLinkPrimitiveParamsFast((int)(grafite), new LSLList(PRIM_SIZE, new Vector3(new LSLFloat(0.05), new LSLFloat(0.01), new LSLFloat(0.06) + ((LSLFloat)Loop) * new LSLFloat(0.335)), PRIM_POSITION, new Vector3(-new LSLFloat(0.82), new LSLFloat(1.2), -new LSLFloat(0.029)), PRIM_ROTATION, new Quaternion(new LSLInteger(0), -new LSLInteger(35), new LSLInteger(0), new LSLInteger(35))));
             llSleep((double)(new LSLFloat(0.01)));
             }
             
@@ -83,14 +82,14 @@ namespace SecondLife
                 }
             }
          //normalizzazione componenti
-        llSetLinkPrimitiveParamsFast((int)(grafitebase), new LSLList(6, llGetPos(), 8, new Quaternion(PI / (new LSLInteger(2)), new LSLFloat(0.00000000000000e+00), new LSLFloat(0.00000000000000e+00), new LSLInteger(0))));
+        llSetLinkPrimitiveParamsFast((int)(grafitebase), new LSLList(PRIM_POSITION, llGetPos(), PRIM_ROTATION, new Quaternion(PI / (new LSLInteger(2)), new LSLFloat(0.00000000000000e+00), new LSLFloat(0.00000000000000e+00), new LSLInteger(0))));
         // These rest values equal what muovi sets when Loop is 0, so the first step starts from
         // the rest pose.
-        llSetLinkPrimitiveParamsFast((int)(esablu), new LSLList(6, new Vector3(new LSLFloat(0.00000000000000e+00), -new LSLFloat(0.3), -new LSLFloat(2.24)), 8, llGetLocalRot()));
-        llSetLinkPrimitiveParamsFast((int)(esagiallo), new LSLList(6, new Vector3(new LSLInteger(0), new LSLFloat(0.00000000000000e+00), -new LSLFloat(1.24)), 8, llGetLocalRot()));
-        llSetLinkPrimitiveParamsFast((int)(esarosso), new LSLList(6, new Vector3(new LSLInteger(0), -new LSLFloat(0.3), -new LSLFloat(0.24)), 8, llGetLocalRot()));
-        llSetLinkPrimitiveParamsFast((int)(matita), new LSLList(6, new Vector3(-new LSLFloat(0.60), new LSLFloat(1.2), -new LSLFloat(1.395)), 8, new Quaternion(new LSLInteger(0), ((LSLFloat)PI) / (new LSLFloat(1.1864)), new LSLInteger(0), new LSLInteger(35))));
-        llSetLinkPrimitiveParamsFast((int)(grafite), new LSLList(7, new Vector3(new LSLFloat(0.05), new LSLFloat(0.01), new LSLFloat(0.06)), 6, new Vector3(-new LSLFloat(0.82), new LSLFloat(1.2), -new LSLFloat(0.029)), 8, new Quaternion(new LSLInteger(0), -new LSLInteger(35), new LSLInteger(0), new LSLInteger(35))));
+        llSetLinkPrimitiveParamsFast((int)(esablu), new LSLList(PRIM_POSITION, new Vector3(new LSLFloat(0.00000000000000e+00), -new LSLFloat(0.3), -new LSLFloat(2.24)), PRIM_ROTATION, llGetLocalRot()));
+        llSetLinkPrimitiveParamsFast((int)(esagiallo), new LSLList(PRIM_POSITION, new Vector3(new LSLInteger(0), new LSLFloat(0.00000000000000e+00), -new LSLFloat(1.24)), PRIM_ROTATION, llGetLocalRot()));
+        llSetLinkPrimitiveParamsFast((int)(esarosso), new LSLList(PRIM_POSITION, new Vector3(new LSLInteger(0), -new LSLFloat(0.3), -new LSLFloat(0.24)), PRIM_ROTATION, llGetLocalRot()));
+        llSetLinkPrimitiveParamsFast((int)(matita), new LSLList(PRIM_POSITION, new Vector3(-new LSLFloat(0.60), new LSLFloat(1.2), -new LSLFloat(1.395)), PRIM_ROTATION, new Quaternion(new LSLInteger(0), ((LSLFloat)PI) / (new LSLFloat(1.1864)), new LSLInteger(0), new LSLInteger(35))));
+        llSetLinkPrimitiveParamsFast((int)(grafite), new LSLList(PRIM_SIZE, new Vector3(new LSLFloat(0.05), new LSLFloat(0.01), new LSLFloat(0.06)), PRIM_POSITION, new Vector3(-new LSLFloat(0.82), new LSLFloat(1.2), -new LSLFloat(0.029)), PRIM_ROTATION, new Quaternion(new LSLInteger(0), -new LSLInteger(35), new LSLInteger(0), new LSLInteger(35))));
         llSleep((double)(new LSLFloat(0.01)));
 
         }

@@ -37,7 +37,7 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
     public void default_event_changed(LSL_Integer change)
     {
         opensim_reserved_CheckForCoopTermination();
-        // 0x0080 is an owner change and 0x0100 a region change.
+        // An owner change or a region change resets the script.
         if (((change & CHANGED_OWNER) != 0))
         {
             llResetScript();

@@ -40,7 +40,7 @@ namespace SecondLife
         public void default_event_changed( Integer change)
         {
             this.opensim_reserved_CheckForCoopTermination();
-            // Bit 128 is an owner change and bit 256 a region change; either resets the script.
+            // An owner change or a region change resets the script.
             if((change & CHANGED_OWNER)) this.llResetScript(); else 
             {
                 if((change & CHANGED_REGION)) this.llResetScript();

@@ -32,8 +32,7 @@ namespace SecondLife
 		public void default_event_changed(LSLInteger change)
 		{
 			opensim_reserved_CheckForCoopTermination();
-			// 0x80 is CHANGED_OWNER and 0x100 is CHANGED_REGION; a reset reruns state_entry and
-			// forgets the last visitor.
+			// A reset reruns state_entry and forgets the last visitor.
 			if ((bool)(change & CHANGED_OWNER))
 			{
 				llResetScript();

@@ -15,7 +15,7 @@ namespace SecondLife
 		{
 			// Lets the engine stop the script before anything is given.
 			opensim_reserved_CheckForCoopTermination();
-			// Type 7 is notecard; only detected toucher 0 receives it, however many touched.
+			// Only detected toucher 0 receives the notecard, however many touched.
 			llGiveInventory(llDetectedKey(0), llGetInventoryName(INVENTORY_NOTECARD, 0));
 		} // end touch_start
 	} // end class

@@ -17,7 +17,7 @@ namespace SecondLife
             
         opensim_reserved_CheckForCoopTermination();
         {
-            // Type 6 selects objects; the offset uses region axes, not this object's rotation, and
+            // The offset uses region axes, not this object's rotation, and
             // zero velocity keeps the copy still.
             llRezObject((string)llGetInventoryName(INVENTORY_OBJECT, 0), llGetPos() + new LSL_Types.Vector3(0, 1.15, 0), ZERO_VECTOR, objectrotation, 0);
         }

@@ -19,7 +19,7 @@ namespace SecondLife
             // Checks whether the engine has asked the script to stop before any rezzing happens.
             opensim_reserved_CheckForCoopTermination();
             { 
-                    // Type 6 is object inventory, and index 0 takes the first such item. The 1.15
+                    // Index 0 takes the first object in inventory. The 1.15
                     // offset is along the region's vertical axis. The final 0 is the start
                     // parameter handed to the new object.
                     llRezObject((string) llGetInventoryName(INVENTORY_OBJECT, 0), llGetPos() + new Vector3((double)new LSLInteger(0), (double)new LSLFloat(1.15), (double)new LSLInteger(0)), ZERO_VECTOR, ZERO_ROTATION, (int) new LSLInteger(0))       ;

@@ -11,7 +11,7 @@ public class XEngineScript : OpenSim.Region.ScriptEngine.XEngine.ScriptBase.XEng
     public void default_event_state_entry()
     {
         opensim_reserved_CheckForCoopTermination();
-        // Flag 16 is LSL's STATUS_PHANTOM, so the object stops being solid.
+        // STATUS_PHANTOM stops the object being solid.
         llSetStatus(STATUS_PHANTOM, (int)TRUE);
         llSetTexture("lit_texture", -1);
         // Channel 0 is public chat; each listen passes only messages that exactly match its word.

@@ -64,7 +64,6 @@ namespace OpenSim.Region.ScriptEngine.Shared
         {
             public double value;
             public LSLFloat(double d) { value = d; }
-            public LSLFloat(string s) { value = ParseFloat(s); }
 
             public static implicit operator LSLFloat(double d) => new LSLFloat(d);
             public static implicit operator LSLFloat(LSLInteger i) => new LSLFloat(i.value);

@@ -70,7 +70,6 @@ namespace OpenSim.Region.ScriptEngine.Shared
             public static implicit operator double(LSLFloat f) => f.value;
             public static explicit operator LSLString(LSLFloat f) => new LSLString(f.ToString());
 
-
             public override string ToString() => value.ToString("0.000000", Inv);
         }
 

@@ -160,7 +160,7 @@ namespace OpenSim.Region.ScriptEngine.XEngine
         }
 
         internal List<Item> Items(int type) =>
-            Inventory.Where(i => type == -1 || i.Type == type).OrderBy(i => i.Name, StringComparer.Ordinal).ToList();
+            Inventory.Where(i => type == ScriptBaseClass.INVENTORY_ALL || i.Type == type).OrderBy(i => i.Name, StringComparer.Ordinal).ToList();
 
         internal int Listen(int channel, string name, string key, string message)
         {
@@ -190,10 +190,10 @@ namespace OpenSim.Region.ScriptEngine.XEngine
             for (int i = 0; i + 1 < rules.Length;)
             {
                 int code = (int)Number(rules[i]);
-                if (code == 6) Position = (LSL_Vector)rules[i + 1];
-                else if (code == 7) Scale = (LSL_Vector)rules[i + 1];
-                else if (code == 8) Rotation = (LSL_Rotation)rules[i + 1];
-                else if (code == 9)
+                if (code == ScriptBaseClass.PRIM_POSITION) Position = (LSL_Vector)rules[i + 1];
+                else if (code == ScriptBaseClass.PRIM_SIZE) Scale = (LSL_Vector)rules[i + 1];
+                else if (code == ScriptBaseClass.PRIM_ROTATION) Rotation = (LSL_Rotation)rules[i + 1];
+                else if (code == ScriptBaseClass.PRIM_TYPE)
                 {
                     int type = (int)Number(rules[i + 1]);
                     // A torus takes 11 shape parameters, a box or cylinder 6.
@@ -213,10 +213,10 @@ namespace OpenSim.Region.ScriptEngine.XEngine
             foreach (object rule in rules)
             {
                 int code = (int)Number(rule);
-                if (code == 6) result.Add(Position);
-                else if (code == 7) result.Add(Scale);
-                else if (code == 8) result.Add(Rotation);
-                else if (code == 9) result.AddRange(Shape);
+                if (code == ScriptBaseClass.PRIM_POSITION) result.Add(Position);
+                else if (code == ScriptBaseClass.PRIM_SIZE) result.Add(Scale);
+                else if (code == ScriptBaseClass.PRIM_ROTATION) result.Add(Rotation);
+                else if (code == ScriptBaseClass.PRIM_TYPE) result.AddRange(Shape);
             }
             return new LSL_List(result.ToArray());
         }
